@@ -1,0 +1,1 @@
+namespace SceneEditor.Tests { public class Placeholder { [Xunit.Fact] public void Runs() { } } }
