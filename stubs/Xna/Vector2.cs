@@ -1,0 +1,84 @@
+// Stand-in for XNA 4.0 (Microsoft.Xna.Framework): Vector2.
+using System;
+using System.Globalization;
+
+namespace Microsoft.Xna.Framework
+{
+    /// <summary>A two-component float vector.</summary>
+    [Serializable]
+    public struct Vector2 : IEquatable<Vector2>
+    {
+        public float X;
+        public float Y;
+
+        public Vector2(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public Vector2(float value)
+        {
+            X = Y = value;
+        }
+
+        public static Vector2 Zero { get { return new Vector2(); } }
+        public static Vector2 One { get { return new Vector2(1f); } }
+        public static Vector2 UnitX { get { return new Vector2(1f, 0f); } }
+        public static Vector2 UnitY { get { return new Vector2(0f, 1f); } }
+
+        public float Length()
+        {
+            return (float)Math.Sqrt(X * X + Y * Y);
+        }
+
+        public float LengthSquared()
+        {
+            return X * X + Y * Y;
+        }
+
+        public void Normalize()
+        {
+            this = Normalize(this);
+        }
+
+        public static Vector2 Normalize(Vector2 value)
+        {
+            return value / value.Length();
+        }
+
+        public static float Dot(Vector2 value1, Vector2 value2)
+        {
+            return value1.X * value2.X + value1.Y * value2.Y;
+        }
+
+        public static float Distance(Vector2 value1, Vector2 value2)
+        {
+            return (value1 - value2).Length();
+        }
+
+        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
+        {
+            return value1 + (value2 - value1) * amount;
+        }
+
+        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.X + b.X, a.Y + b.Y); }
+        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.X - b.X, a.Y - b.Y); }
+        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.X, -a.Y); }
+        public static Vector2 operator *(Vector2 a, Vector2 b) { return new Vector2(a.X * b.X, a.Y * b.Y); }
+        public static Vector2 operator *(Vector2 a, float s) { return new Vector2(a.X * s, a.Y * s); }
+        public static Vector2 operator *(float s, Vector2 a) { return new Vector2(a.X * s, a.Y * s); }
+        public static Vector2 operator /(Vector2 a, float s) { return new Vector2(a.X / s, a.Y / s); }
+        public static bool operator ==(Vector2 a, Vector2 b) { return a.X == b.X && a.Y == b.Y; }
+        public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
+
+        public bool Equals(Vector2 other) { return this == other; }
+        public override bool Equals(object obj) { return obj is Vector2 && this == (Vector2)obj; }
+        public override int GetHashCode() { return X.GetHashCode() ^ (Y.GetHashCode() * 397); }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1}}}", X, Y);
+        }
+    }
+}
