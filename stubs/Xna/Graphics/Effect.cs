@@ -1,0 +1,179 @@
+// Stand-in for XNA 4.0 (Microsoft.Xna.Framework.Graphics): effects. No shader runs: a technique has one
+// pass whose Apply does nothing, and parameters and effect properties are plain storage.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Microsoft.Xna.Framework.Graphics
+{
+    /// <summary>An effect with one technique of one pass and named parameters.</summary>
+    public class Effect : IDisposable
+    {
+        protected Effect(GraphicsDevice graphicsDevice)
+        {
+            GraphicsDevice = graphicsDevice;
+            CurrentTechnique = new EffectTechnique();
+            Parameters = new EffectParameterCollection();
+        }
+
+        public GraphicsDevice GraphicsDevice { get; private set; }
+        public EffectTechnique CurrentTechnique { get; set; }
+        public EffectParameterCollection Parameters { get; private set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public bool IsDisposed { get; private set; }
+
+        public void Dispose()
+        {
+            IsDisposed = true;
+        }
+    }
+
+    /// <summary>A technique: its passes.</summary>
+    public sealed class EffectTechnique
+    {
+        internal EffectTechnique()
+        {
+            Passes = new ReadOnlyCollection<EffectPass>(new[] { new EffectPass() });
+        }
+
+        public ReadOnlyCollection<EffectPass> Passes { get; private set; }
+    }
+
+    /// <summary>A pass; applying it draws nothing.</summary>
+    public sealed class EffectPass
+    {
+        internal EffectPass()
+        {
+        }
+
+        public void Apply()
+        {
+        }
+    }
+
+    /// <summary>Parameters by name; a parameter is created the first time its name is asked for.</summary>
+    public sealed class EffectParameterCollection : IEnumerable<EffectParameter>
+    {
+        private readonly Dictionary<string, EffectParameter> parameters = new Dictionary<string, EffectParameter>();
+
+        internal EffectParameterCollection()
+        {
+        }
+
+        public EffectParameter this[string name]
+        {
+            get
+            {
+                EffectParameter parameter;
+                if (!parameters.TryGetValue(name, out parameter))
+                    parameters.Add(name, parameter = new EffectParameter(name));
+                return parameter;
+            }
+        }
+
+        public int Count
+        {
+            get { return parameters.Count; }
+        }
+
+        public IEnumerator<EffectParameter> GetEnumerator()
+        {
+            return parameters.Values.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    /// <summary>A named value set on an effect.</summary>
+    public sealed class EffectParameter
+    {
+        private object value;
+
+        internal EffectParameter(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public void SetValue(bool value) { this.value = value; }
+        public void SetValue(int value) { this.value = value; }
+        public void SetValue(float value) { this.value = value; }
+        public void SetValue(Vector2 value) { this.value = value; }
+        public void SetValue(Vector3 value) { this.value = value; }
+        public void SetValue(Matrix value) { this.value = value; }
+        public void SetValue(Texture value) { this.value = value; }
+
+        public bool GetValueBoolean() { return (bool)value; }
+        public float GetValueSingle() { return (float)value; }
+        public Vector3 GetValueVector3() { return (Vector3)value; }
+        public Matrix GetValueMatrix() { return (Matrix)value; }
+        public Texture2D GetValueTexture2D() { return (Texture2D)value; }
+    }
+
+    /// <summary>An effect with world, view and projection matrices.</summary>
+    public interface IEffectMatrices
+    {
+        Matrix World { get; set; }
+        Matrix View { get; set; }
+        Matrix Projection { get; set; }
+    }
+
+    /// <summary>The basic lit, coloured or textured effect; every property is stored only.</summary>
+    public class BasicEffect : Effect, IEffectMatrices
+    {
+        public BasicEffect(GraphicsDevice device)
+            : base(device)
+        {
+            World = View = Projection = Matrix.Identity;
+            DiffuseColor = Vector3.One;
+            Alpha = 1f;
+        }
+
+        public Matrix World { get; set; }
+        public Matrix View { get; set; }
+        public Matrix Projection { get; set; }
+        public bool VertexColorEnabled { get; set; }
+        public bool TextureEnabled { get; set; }
+        public Texture2D Texture { get; set; }
+        public bool LightingEnabled { get; set; }
+        public Vector3 AmbientLightColor { get; set; }
+        public Vector3 EmissiveColor { get; set; }
+        public Vector3 DiffuseColor { get; set; }
+        public Vector3 SpecularColor { get; set; }
+        public float Alpha { get; set; }
+
+        /// <summary>Turns lighting on (the three default lights are not modelled).</summary>
+        public void EnableDefaultLighting()
+        {
+            LightingEnabled = true;
+        }
+    }
+
+    /// <summary>The alpha test effect; every property is stored only.</summary>
+    public class AlphaTestEffect : Effect, IEffectMatrices
+    {
+        public AlphaTestEffect(GraphicsDevice device)
+            : base(device)
+        {
+            World = View = Projection = Matrix.Identity;
+            DiffuseColor = Vector3.One;
+            Alpha = 1f;
+            AlphaFunction = CompareFunction.Greater;
+        }
+
+        public Matrix World { get; set; }
+        public Matrix View { get; set; }
+        public Matrix Projection { get; set; }
+        public bool VertexColorEnabled { get; set; }
+        public Texture2D Texture { get; set; }
+        public Vector3 DiffuseColor { get; set; }
+        public float Alpha { get; set; }
+        public CompareFunction AlphaFunction { get; set; }
+        public int ReferenceAlpha { get; set; }
+    }
+}
