@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using SceneEditor.UI;
+using SceneEditor.Properties;
 using SceneEngine;
 using ComponentFactory.Krypton.Toolkit;
 using System.Windows.Forms;

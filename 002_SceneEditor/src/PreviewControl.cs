@@ -8,7 +8,7 @@ using System.Diagnostics;
 using Microsoft.Xna.Framework;
 using EngineGlobals = SceneEngine.EngineGlobals;
 
-namespace SceneEditor
+namespace SceneEditor.UI
 {
     /// <summary>
     /// Control for previewing a model.

@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework;
 using EngineGlobals = SceneEngine.EngineGlobals;
 using Microsoft.Xna.Framework.Audio;
 
-namespace SceneEditor
+namespace SceneEditor.UI
 {
     /// <summary>
     /// Adds no members to GraphicsDeviceControl; PreviewControl derives from it.

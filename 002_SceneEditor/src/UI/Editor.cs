@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using System.Drawing;
 using SceneEngine;
+using SceneEditor.Properties;
 
 namespace SceneEditor.UI {
 	/// <summary>
