@@ -1,7 +1,9 @@
 // Stand-in for XNA 4.0 (Microsoft.Xna.Framework): the design-time converters of Vector3, Quaternion and Color.
-// They turn a value into "1, 2, 3" and back, and let a PropertyGrid expand it into its components.
+// They turn a value into "1, 2, 3" and back, and let a PropertyGrid expand it into its components and
+// rebuild it when one is edited.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
@@ -14,6 +16,7 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     internal abstract class MemberwiseConverter : ExpandableObjectConverter
     {
+        private static readonly HashSet<Type> described = new HashSet<Type>();
         private readonly Type type;
         private readonly string[] names;
 
@@ -21,6 +24,11 @@ namespace Microsoft.Xna.Framework
         {
             this.type = type;
             this.names = names;
+            lock (described)
+            {
+                if (described.Add(type))
+                    TypeDescriptor.AddProvider(new MemberwiseDescriptionProvider(TypeDescriptor.GetProvider(type)), type);
+            }
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
@@ -146,6 +154,41 @@ namespace Microsoft.Xna.Framework
             {
                 owner.SetMember(component, Name, value);
                 OnValueChanged(component, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Makes TypeDescriptor.GetProperties of the struct list the members its MemberwiseConverter names,
+    /// fields included (Mono's PropertyGrid rebuilds an edited struct from those); added on first use of the converter.
+    /// </summary>
+    internal class MemberwiseDescriptionProvider : TypeDescriptionProvider
+    {
+        public MemberwiseDescriptionProvider(TypeDescriptionProvider parent)
+            : base(parent)
+        {
+        }
+
+        public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+        {
+            return new Descriptor(base.GetTypeDescriptor(objectType, instance));
+        }
+
+        private class Descriptor : CustomTypeDescriptor
+        {
+            public Descriptor(ICustomTypeDescriptor parent)
+                : base(parent)
+            {
+            }
+
+            public override PropertyDescriptorCollection GetProperties()
+            {
+                return GetProperties(null);
+            }
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                return GetConverter().GetProperties(null, null, attributes);
             }
         }
     }
