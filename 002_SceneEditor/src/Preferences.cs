@@ -15,6 +15,19 @@ namespace SceneEditor
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Saves the settings. Mono's settings provider writes a setting still at its default as an
+        /// empty value, which reloads as "" for ProjectDirectory, so each is marked as set first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.Save();
+        }
+
         /// <summary>True for the Maya-style camera, false for the first-person one.</summary>
         [UserScopedSetting]
         [DefaultSettingValue("True")]
