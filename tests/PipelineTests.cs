@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Microsoft.Build.Evaluation;
+using Microsoft.Build.Execution;
+using Microsoft.Build.Framework;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using SceneEngine;
+using Xunit;
+
+namespace SceneEditor.Tests
+{
+    /// <summary>The content build (stand-in task and targets) with EnginePipeline's importer and processors.</summary>
+    [Collection("ContentBuild")]
+    public class PipelineTests
+    {
+        static PipelineTests()
+        {
+            // In the test host MSBuild finds its toolset only from the MSBuild.exe beside the tests.
+            Environment.SetEnvironmentVariable("MSBUILD_EXE_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSBuild.exe"));
+        }
+
+        private static string DataFolder([CallerFilePath] string file = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(file), "Data", "Pipeline");
+        }
+
+        private static string TempFolder()
+        {
+            return Path.Combine(Path.GetTempPath(), "PipelineTests" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        }
+
+        [Fact]
+        public void ContentProjectBuildsTexturedModelAndScene()
+        {
+            // Built the way Editor.TryBuildContent builds a game's content project.
+            string output = TempFolder();
+            ProjectInstance instance = new ProjectInstance(Path.Combine(DataFolder(), "Content.contentproj"));
+            instance.SetProperty("ParentOutputDir", output);
+            ErrorLogger logger = new ErrorLogger();
+            BuildResult result = BuildManager.DefaultBuildManager.Build(new BuildParameters { Loggers = new ILogger[] { logger } },
+                new BuildRequestData(instance, new string[0]));
+            Assert.True(result.OverallResult == BuildResultCode.Success, string.Join("\n", logger.Errors));
+
+            ContentManager content = new ContentManager(new ServiceContainer(), Path.Combine(output, "Content"));
+            Model model = content.Load<Model>(@"Models\two");
+            string models = Path.Combine(DataFolder(), "Models");
+            Assert.Equal(new object[] { Path.Combine(models, "a.png"), Path.Combine(models, "tex", "b.png") },
+                model.Meshes.SelectMany(m => m.MeshParts).Select(p => p.Tag).ToArray());
+
+            ModelInformation information = (ModelInformation)model.Tag;
+            Assert.Equal(new[] { "a.png", "tex/b.png" }, information.RelativeTexturePaths);
+            // The quad and the triangle give three vertices each, moved by the frame, then scaled by 2.
+            Assert.Equal(new[] { new Vector3(0, 2, 0), new Vector3(2, 2, 0), new Vector3(2, 2, 2), new Vector3(0, 2, 0), new Vector3(2, 2, 2),
+                new Vector3(0, 2, 2), new Vector3(2, 2, 0), new Vector3(4, 2, 0), new Vector3(2, 2, 2) }, information.Vertices);
+
+            Assert.Contains("<Objects />", content.Load<string>("Scenes/level"));
+        }
+
+        [Fact]
+        public void ImportedModelsBuildIntoTheOutputFolder()
+        {
+            ContentBuilder builder = new ContentBuilder();
+            builder.Add(Path.Combine(DataFolder(), "Models", "two.x"), Path.Combine("Models", "Imported"), null, "EngineModelProcessor");
+
+            Assert.Equal("", builder.Build("Models"));
+            Model model = new ContentManager(new ServiceContainer(), builder.OutputDirectory).Load<Model>(@"Models\Imported");
+            Assert.Equal(9, ((ModelInformation)model.Tag).Vertices.Count);
+        }
+
+        [Fact]
+        public void MaterialThatIsNotBasicFailsTheBuild()
+        {
+            ContentBuilder builder = new ContentBuilder();
+            builder.Add(Path.Combine(DataFolder(), "Models", "effect.x"), "effect", null, "EngineModelProcessor");
+
+            Assert.Contains("MaterialProcessor only supports BasicMaterialContent, but input mesh uses "
+                + "Microsoft.Xna.Framework.Content.Pipeline.Graphics.EffectMaterialContent.", builder.Build(""));
+        }
+    }
+}
