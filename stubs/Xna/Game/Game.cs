@@ -53,7 +53,8 @@ namespace Microsoft.Xna.Framework
                 return;
             Stopwatch clock = Stopwatch.StartNew();
             TimeSpan last = TimeSpan.Zero;
-            timer = new Timer { Interval = 16 };
+            // Mono's timer adds about 5-12 ms to each interval: 10 ms gives about 60 ticks a second.
+            timer = new Timer { Interval = 10 };
             timer.Tick += delegate
             {
                 // A modal dialog opened from Update keeps the timer ticking; no nested frames.

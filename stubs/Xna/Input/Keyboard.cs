@@ -77,10 +77,16 @@ namespace Microsoft.Xna.Framework.Input
             get { lock (held) return wheel; }
         }
 
+        /// <summary>The held keys; none while no window of the program is active (key-ups go elsewhere then).</summary>
         public Keys[] HeldKeys()
         {
+            bool active = Form.ActiveForm != null;
             lock (held)
+            {
+                if (!active)
+                    held.Clear();
                 return held.ToArray();
+            }
         }
 
         public bool PreFilterMessage(ref Message m)
@@ -99,17 +105,20 @@ namespace Microsoft.Xna.Framework.Input
         }
 
         /// <summary>
-        /// Shift, Control and Alt (16, 17, 18) become their left or right key: right Shift by its scan
-        /// code (0x36), right Control and Alt by the extended-key bit (bit 24 of lParam).
+        /// Shift, Control and Alt (16, 17, 18) become their left or right key. Windows tells the right
+        /// keys by scan code (Shift 0x36; Control 0x1D and Alt 0x38 with the extended-key bit); Mono
+        /// under X11 puts the X key code there (right Shift 62, Control 105, Alt 108) and sets the
+        /// extended bit unreliably.
         /// </summary>
         internal static Keys Map(int virtualKey, long lParam)
         {
+            int scan = (int)(lParam >> 16) & 0xFF;
             bool extended = (lParam & 0x1000000) != 0;
             switch (virtualKey)
             {
-                case 16: return ((lParam >> 16) & 0xFF) == 0x36 ? Keys.RightShift : Keys.LeftShift;
-                case 17: return extended ? Keys.RightControl : Keys.LeftControl;
-                case 18: return extended ? Keys.RightAlt : Keys.LeftAlt;
+                case 16: return scan == 0x36 || scan == 62 ? Keys.RightShift : Keys.LeftShift;
+                case 17: return extended && scan == 0x1D || scan == 105 ? Keys.RightControl : Keys.LeftControl;
+                case 18: return extended && scan == 0x38 || scan == 108 ? Keys.RightAlt : Keys.LeftAlt;
                 default: return (Keys)virtualKey;
             }
         }
