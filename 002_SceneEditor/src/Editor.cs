@@ -575,8 +575,8 @@ namespace SceneEditor
 
         /// <summary>
         /// Applies the group paths that a drag in the object tree produced and records them for
-        /// undo. Nodes without a scene object, which are groups, still go into the names list but
-        /// have no path entries.
+        /// undo. Nodes without a scene object, which are groups, are left out, so the three lists
+        /// stay parallel.
         /// </summary>
         private void tvObjects_NodesMoved(object sender, TreeNodeMovedEventArgs e)
         {
@@ -587,10 +587,10 @@ namespace SceneEditor
             for (int i = 0; i < e.Nodes.Count; i++)
             {
                 var baseObject = scene.GetBaseObject(e.Nodes[i].Text);
-                names.Add(e.Nodes[i].Text);
 
                 if (baseObject != null)
                 {
+                    names.Add(e.Nodes[i].Text);
                     oldPaths.Add(baseObject.GroupPath);
                     newPaths.Add(e.NodePaths[i]);
                     baseObject.GroupPath = e.NodePaths[i];
@@ -2312,7 +2312,7 @@ namespace SceneEditor
                 return;
             }
 
-            DebugShapeRenderer.Draw(gameTime, camera.View, camera.Projection);
+            ShapeRenderer.Draw(gameTime, camera.View, camera.Projection);
 
             frameCounter++;
             editor.lblFPS.Text = frameRate.ToString();

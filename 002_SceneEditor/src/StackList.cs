@@ -51,6 +51,14 @@ namespace SceneEditor
             base.OnClear();
         }
 
+        /// <summary>
+        /// A new edit: pushes with clearList true, so the redo stack is emptied.
+        /// </summary>
+        public void Push(EditAction action)
+        {
+            Push(action, true);
+        }
+
         public void Push(EditAction action, bool clearList)
         {
             // Room is made before inserting, so Count never exceeds Capacity.
