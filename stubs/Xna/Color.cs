@@ -81,14 +81,6 @@ namespace Microsoft.Xna.Framework
             set { packedValue = (packedValue & 0x00FFFFFFu) | ((uint)value << 24); }
         }
 
-        /// <summary>R in the low byte, then G, B and A in the high byte.</summary>
-        [Browsable(false)]
-        public uint PackedValue
-        {
-            get { return packedValue; }
-            set { packedValue = value; }
-        }
-
         /// <summary>R, G, B scaled to 0..1.</summary>
         public Vector3 ToVector3()
         {
@@ -101,9 +93,7 @@ namespace Microsoft.Xna.Framework
         public static Color Red { get { return new Color(255, 0, 0); } }
         public static Color Green { get { return new Color(0, 128, 0); } }
         public static Color Blue { get { return new Color(0, 0, 255); } }
-        public static Color Yellow { get { return new Color(255, 255, 0); } }
         public static Color Gold { get { return new Color(255, 215, 0); } }
-        public static Color Gray { get { return new Color(128, 128, 128); } }
         public static Color CornflowerBlue { get { return new Color(100, 149, 237); } }
 
         /// <summary>Every channel, alpha included, scaled.</summary>

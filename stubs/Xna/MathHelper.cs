@@ -6,7 +6,6 @@ namespace Microsoft.Xna.Framework
     /// <summary>Common float constants and helpers.</summary>
     public static class MathHelper
     {
-        public const float E = (float)Math.E;
         public const float Pi = (float)Math.PI;
         public const float TwoPi = (float)(Math.PI * 2.0);
         public const float PiOver2 = (float)(Math.PI / 2.0);
@@ -30,32 +29,6 @@ namespace Microsoft.Xna.Framework
         public static float Lerp(float value1, float value2, float amount)
         {
             return value1 + (value2 - value1) * amount;
-        }
-
-        public static float Min(float value1, float value2)
-        {
-            return Math.Min(value1, value2);
-        }
-
-        public static float Max(float value1, float value2)
-        {
-            return Math.Max(value1, value2);
-        }
-
-        public static float Distance(float value1, float value2)
-        {
-            return Math.Abs(value1 - value2);
-        }
-
-        /// <summary>Reduces an angle to the range -Pi..Pi.</summary>
-        public static float WrapAngle(float angle)
-        {
-            double a = Math.IEEERemainder(angle, Math.PI * 2.0);
-            if (a <= -Math.PI)
-                a += Math.PI * 2.0;
-            else if (a > Math.PI)
-                a -= Math.PI * 2.0;
-            return (float)a;
         }
     }
 }

@@ -192,17 +192,6 @@ namespace Microsoft.Xna.Framework
             return m;
         }
 
-        /// <summary>Right-handed orthographic projection centred on the view axis, depth 0..1.</summary>
-        public static Matrix CreateOrthographic(float width, float height, float zNearPlane, float zFarPlane)
-        {
-            Matrix m = Identity;
-            m.M11 = 2f / width;
-            m.M22 = 2f / height;
-            m.M33 = 1f / (zNearPlane - zFarPlane);
-            m.M43 = zNearPlane / (zNearPlane - zFarPlane);
-            return m;
-        }
-
         /// <summary>Places an object at position, its Forward along forward and its Up near up.</summary>
         public static Matrix CreateWorld(Vector3 position, Vector3 forward, Vector3 up)
         {
@@ -213,24 +202,6 @@ namespace Microsoft.Xna.Framework
                               y.X, y.Y, y.Z, 0f,
                               z.X, z.Y, z.Z, 0f,
                               position.X, position.Y, position.Z, 1f);
-        }
-
-        public static Matrix Transpose(Matrix matrix)
-        {
-            Matrix m = matrix;
-            return new Matrix(m.M11, m.M21, m.M31, m.M41,
-                              m.M12, m.M22, m.M32, m.M42,
-                              m.M13, m.M23, m.M33, m.M43,
-                              m.M14, m.M24, m.M34, m.M44);
-        }
-
-        public float Determinant()
-        {
-            float s0 = M11 * M22 - M21 * M12, s1 = M11 * M23 - M21 * M13, s2 = M11 * M24 - M21 * M14;
-            float s3 = M12 * M23 - M22 * M13, s4 = M12 * M24 - M22 * M14, s5 = M13 * M24 - M23 * M14;
-            float c5 = M33 * M44 - M43 * M34, c4 = M32 * M44 - M42 * M34, c3 = M32 * M43 - M42 * M33;
-            float c2 = M31 * M44 - M41 * M34, c1 = M31 * M43 - M41 * M33, c0 = M31 * M42 - M41 * M32;
-            return s0 * c5 - s1 * c4 + s2 * c3 + s3 * c2 - s4 * c1 + s5 * c0;
         }
 
         /// <summary>The inverse matrix (by cofactors); a singular matrix gives non-finite values.</summary>
@@ -262,11 +233,6 @@ namespace Microsoft.Xna.Framework
             return r;
         }
 
-        public static Matrix Multiply(Matrix matrix1, Matrix matrix2)
-        {
-            return matrix1 * matrix2;
-        }
-
         public static Matrix operator *(Matrix a, Matrix b)
         {
             Matrix r;
@@ -287,15 +253,6 @@ namespace Microsoft.Xna.Framework
             r.M43 = a.M41 * b.M13 + a.M42 * b.M23 + a.M43 * b.M33 + a.M44 * b.M43;
             r.M44 = a.M41 * b.M14 + a.M42 * b.M24 + a.M43 * b.M34 + a.M44 * b.M44;
             return r;
-        }
-
-        public static Matrix operator *(Matrix matrix, float scaleFactor)
-        {
-            Matrix m = matrix;
-            return new Matrix(m.M11 * scaleFactor, m.M12 * scaleFactor, m.M13 * scaleFactor, m.M14 * scaleFactor,
-                              m.M21 * scaleFactor, m.M22 * scaleFactor, m.M23 * scaleFactor, m.M24 * scaleFactor,
-                              m.M31 * scaleFactor, m.M32 * scaleFactor, m.M33 * scaleFactor, m.M34 * scaleFactor,
-                              m.M41 * scaleFactor, m.M42 * scaleFactor, m.M43 * scaleFactor, m.M44 * scaleFactor);
         }
 
         public static bool operator ==(Matrix a, Matrix b)

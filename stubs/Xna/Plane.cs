@@ -47,11 +47,6 @@ namespace Microsoft.Xna.Framework
             return Vector3.Dot(Normal, value) + D;
         }
 
-        public float DotNormal(Vector3 value)
-        {
-            return Vector3.Dot(Normal, value);
-        }
-
         public static bool operator ==(Plane a, Plane b) { return a.Normal == b.Normal && a.D == b.D; }
         public static bool operator !=(Plane a, Plane b) { return !(a == b); }
 

@@ -74,11 +74,6 @@ namespace Microsoft.Xna.Framework
             return new Quaternion(-quaternion.X * inv, -quaternion.Y * inv, -quaternion.Z * inv, quaternion.W * inv);
         }
 
-        public static float Dot(Quaternion quaternion1, Quaternion quaternion2)
-        {
-            return quaternion1.X * quaternion2.X + quaternion1.Y * quaternion2.Y + quaternion1.Z * quaternion2.Z + quaternion1.W * quaternion2.W;
-        }
-
         /// <summary>Counter-clockwise rotation by angle radians about the (unit) axis.</summary>
         public static Quaternion CreateFromAxisAngle(Vector3 axis, float angle)
         {
@@ -121,31 +116,6 @@ namespace Microsoft.Xna.Framework
             return q;
         }
 
-        public static Quaternion Slerp(Quaternion quaternion1, Quaternion quaternion2, float amount)
-        {
-            float dot = Dot(quaternion1, quaternion2);
-            float sign = 1f;
-            if (dot < 0f)
-            {
-                dot = -dot;
-                sign = -1f;
-            }
-            float a, b;
-            if (dot > 0.9999f)
-            {
-                a = 1f - amount;
-                b = amount * sign;
-            }
-            else
-            {
-                double angle = Math.Acos(dot), inv = 1.0 / Math.Sin(angle);
-                a = (float)(Math.Sin((1f - amount) * angle) * inv);
-                b = (float)(Math.Sin(amount * angle) * inv) * sign;
-            }
-            return new Quaternion(quaternion1.X * a + quaternion2.X * b, quaternion1.Y * a + quaternion2.Y * b,
-                                  quaternion1.Z * a + quaternion2.Z * b, quaternion1.W * a + quaternion2.W * b);
-        }
-
         /// <summary>The Hamilton product.</summary>
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
@@ -155,9 +125,6 @@ namespace Microsoft.Xna.Framework
                                   a.W * b.W - a.X * b.X - a.Y * b.Y - a.Z * b.Z);
         }
 
-        public static Quaternion operator *(Quaternion a, float s) { return new Quaternion(a.X * s, a.Y * s, a.Z * s, a.W * s); }
-        public static Quaternion operator +(Quaternion a, Quaternion b) { return new Quaternion(a.X + b.X, a.Y + b.Y, a.Z + b.Z, a.W + b.W); }
-        public static Quaternion operator -(Quaternion a, Quaternion b) { return new Quaternion(a.X - b.X, a.Y - b.Y, a.Z - b.Z, a.W - b.W); }
         public static Quaternion operator -(Quaternion a) { return new Quaternion(-a.X, -a.Y, -a.Z, -a.W); }
         public static bool operator ==(Quaternion a, Quaternion b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z && a.W == b.W; }
         public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }

@@ -47,21 +47,6 @@ namespace Microsoft.Xna.Framework
             return value / value.Length();
         }
 
-        public static float Dot(Vector2 value1, Vector2 value2)
-        {
-            return value1.X * value2.X + value1.Y * value2.Y;
-        }
-
-        public static float Distance(Vector2 value1, Vector2 value2)
-        {
-            return (value1 - value2).Length();
-        }
-
-        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
-        {
-            return value1 + (value2 - value1) * amount;
-        }
-
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.X + b.X, a.Y + b.Y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.X - b.X, a.Y - b.Y); }
         public static Vector2 operator -(Vector2 a) { return new Vector2(-a.X, -a.Y); }

@@ -98,16 +98,6 @@ namespace Microsoft.Xna.Framework
             return new Vector3(Math.Max(value1.X, value2.X), Math.Max(value1.Y, value2.Y), Math.Max(value1.Z, value2.Z));
         }
 
-        public static Vector3 Clamp(Vector3 value1, Vector3 min, Vector3 max)
-        {
-            return Min(Max(value1, min), max);
-        }
-
-        public static Vector3 Lerp(Vector3 value1, Vector3 value2, float amount)
-        {
-            return value1 + (value2 - value1) * amount;
-        }
-
         /// <summary>Row vector times matrix (v·M), translation included, no divide by w.</summary>
         public static Vector3 Transform(Vector3 position, Matrix matrix)
         {
