@@ -32,16 +32,6 @@ namespace Microsoft.Xna.Framework
             get { return new Point(X + Width / 2, Y + Height / 2); }
         }
 
-        public bool Contains(int x, int y)
-        {
-            return x >= X && x < X + Width && y >= Y && y < Y + Height;
-        }
-
-        public bool Contains(Point value)
-        {
-            return Contains(value.X, value.Y);
-        }
-
         public static bool operator ==(Rectangle a, Rectangle b) { return a.X == b.X && a.Y == b.Y && a.Width == b.Width && a.Height == b.Height; }
         public static bool operator !=(Rectangle a, Rectangle b) { return !(a == b); }
 

@@ -1,6 +1,5 @@
 // Stand-in for XNA 4.0 (Microsoft.Xna.Framework): Vector3, right-handed (Forward = (0,0,-1)), row vectors.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 
