@@ -184,12 +184,7 @@ namespace Microsoft.Xna.Framework.Content
                 parents[i] = input.ReadInt32();
             }
             for (int i = 0; i < bones.Length; i++)
-            {
-                if (parents[i] < 0)
-                    continue;
-                bones[i].Parent = bones[parents[i]];
-                bones[parents[i]].ChildList.Add(bones[i]);
-            }
+                bones[i].Parent = Bone(bones, parents[i]);
             GraphicsDevice device = input.GraphicsDevice;
             var meshes = new ModelMesh[input.ReadInt32()];
             for (int i = 0; i < meshes.Length; i++)
@@ -209,8 +204,8 @@ namespace Microsoft.Xna.Framework.Content
                         Tag = input.ReadObject<object>(),
                         Effect = new BasicEffect(device),
                     };
-                    parts[j].VertexBuffer = new VertexBuffer(device, typeof(VertexPositionNormalTexture), parts[j].NumVertices, BufferUsage.WriteOnly);
-                    parts[j].IndexBuffer = new IndexBuffer(device, IndexElementSize.ThirtyTwoBits, parts[j].PrimitiveCount * 3, BufferUsage.WriteOnly);
+                    parts[j].VertexBuffer = new VertexBuffer(device, parts[j].NumVertices);
+                    parts[j].IndexBuffer = new IndexBuffer(device, parts[j].PrimitiveCount * 3);
                 }
                 meshes[i] = new ModelMesh(name, parent, sphere, parts, input.ReadObject<object>());
             }

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -23,12 +22,10 @@ namespace Microsoft.Xna.Framework
         {
             Services = new GameServiceContainer();
             Components = new GameComponentCollection();
-            Content = new ContentManager(Services);
         }
 
         public GameServiceContainer Services { get; private set; }
         public GameComponentCollection Components { get; private set; }
-        public ContentManager Content { get; set; }
         public bool IsMouseVisible { get; set; }
 
         /// <summary>The device of the registered IGraphicsDeviceService (see GraphicsDeviceManager), or null.</summary>
@@ -100,16 +97,11 @@ namespace Microsoft.Xna.Framework
             }
         }
 
-        /// <summary>Initializes every component, then calls LoadContent.</summary>
+        /// <summary>Initializes every component.</summary>
         protected virtual void Initialize()
         {
             foreach (GameComponent component in Components.ToArray())
                 component.Initialize();
-            LoadContent();
-        }
-
-        protected virtual void LoadContent()
-        {
         }
 
         /// <summary>Updates the enabled components.</summary>
@@ -140,7 +132,6 @@ namespace Microsoft.Xna.Framework
                 return;
             foreach (GameComponent component in Components.ToArray())
                 component.Dispose();
-            Content.Dispose();
             var service = Services.GetService(typeof(IGraphicsDeviceService)) as IDisposable;
             if (service != null)
                 service.Dispose();
@@ -155,11 +146,6 @@ namespace Microsoft.Xna.Framework
         public void AddService(Type type, object provider)
         {
             services.Add(type, provider);
-        }
-
-        public void RemoveService(Type type)
-        {
-            services.Remove(type);
         }
 
         public object GetService(Type type)

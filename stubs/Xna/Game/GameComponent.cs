@@ -55,15 +55,6 @@ namespace Microsoft.Xna.Framework
             get { return Game.GraphicsDevice; }
         }
 
-        public override void Initialize()
-        {
-            LoadContent();
-        }
-
-        protected virtual void LoadContent()
-        {
-        }
-
         public virtual void Draw(GameTime gameTime)
         {
         }

@@ -19,13 +19,9 @@ namespace Microsoft.Xna.Framework.Graphics
         public GraphicsDevice GraphicsDevice { get; private set; }
         public EffectTechnique CurrentTechnique { get; set; }
         public EffectParameterCollection Parameters { get; private set; }
-        public string Name { get; set; }
-        public object Tag { get; set; }
-        public bool IsDisposed { get; private set; }
 
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 
@@ -53,7 +49,7 @@ namespace Microsoft.Xna.Framework.Graphics
     }
 
     /// <summary>Parameters by name; a parameter is created the first time its name is asked for.</summary>
-    public sealed class EffectParameterCollection : IEnumerable<EffectParameter>
+    public sealed class EffectParameterCollection
     {
         private readonly Dictionary<string, EffectParameter> parameters = new Dictionary<string, EffectParameter>();
 
@@ -71,21 +67,6 @@ namespace Microsoft.Xna.Framework.Graphics
                 return parameter;
             }
         }
-
-        public int Count
-        {
-            get { return parameters.Count; }
-        }
-
-        public IEnumerator<EffectParameter> GetEnumerator()
-        {
-            return parameters.Values.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     /// <summary>A named value set on an effect.</summary>
@@ -101,18 +82,10 @@ namespace Microsoft.Xna.Framework.Graphics
         public string Name { get; private set; }
 
         public void SetValue(bool value) { this.value = value; }
-        public void SetValue(int value) { this.value = value; }
         public void SetValue(float value) { this.value = value; }
-        public void SetValue(Vector2 value) { this.value = value; }
         public void SetValue(Vector3 value) { this.value = value; }
         public void SetValue(Matrix value) { this.value = value; }
         public void SetValue(Texture value) { this.value = value; }
-
-        public bool GetValueBoolean() { return (bool)value; }
-        public float GetValueSingle() { return (float)value; }
-        public Vector3 GetValueVector3() { return (Vector3)value; }
-        public Matrix GetValueMatrix() { return (Matrix)value; }
-        public Texture2D GetValueTexture2D() { return (Texture2D)value; }
     }
 
     /// <summary>An effect with world, view and projection matrices.</summary>
@@ -144,7 +117,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public Vector3 AmbientLightColor { get; set; }
         public Vector3 EmissiveColor { get; set; }
         public Vector3 DiffuseColor { get; set; }
-        public Vector3 SpecularColor { get; set; }
         public float Alpha { get; set; }
 
         /// <summary>Turns lighting on (the three default lights are not modelled).</summary>
@@ -161,18 +133,12 @@ namespace Microsoft.Xna.Framework.Graphics
             : base(device)
         {
             World = View = Projection = Matrix.Identity;
-            DiffuseColor = Vector3.One;
-            Alpha = 1f;
             AlphaFunction = CompareFunction.Greater;
         }
 
         public Matrix World { get; set; }
         public Matrix View { get; set; }
         public Matrix Projection { get; set; }
-        public bool VertexColorEnabled { get; set; }
-        public Texture2D Texture { get; set; }
-        public Vector3 DiffuseColor { get; set; }
-        public float Alpha { get; set; }
         public CompareFunction AlphaFunction { get; set; }
         public int ReferenceAlpha { get; set; }
     }

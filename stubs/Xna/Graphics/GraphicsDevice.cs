@@ -32,7 +32,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public BlendState BlendState { get; set; }
         public SamplerState[] SamplerStates { get; private set; }
         public IndexBuffer Indices { get; set; }
-        public bool IsDisposed { get; private set; }
 
         /// <summary>Takes the new back buffer size; the viewport becomes the whole back buffer.</summary>
         public void Reset(PresentationParameters presentationParameters)
@@ -41,16 +40,7 @@ namespace Microsoft.Xna.Framework.Graphics
             Viewport = new Viewport(0, 0, parameters.BackBufferWidth, parameters.BackBufferHeight);
         }
 
-        public void Reset()
-        {
-            Reset(parameters);
-        }
-
         public void Clear(Color color)
-        {
-        }
-
-        public void Present()
         {
         }
 
@@ -58,15 +48,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        public void SetVertexBuffer(VertexBuffer vertexBuffer)
-        {
-        }
-
         public void SetVertexBuffer(VertexBuffer vertexBuffer, int vertexOffset)
-        {
-        }
-
-        public void DrawPrimitives(PrimitiveType primitiveType, int startVertex, int primitiveCount)
         {
         }
 
@@ -78,17 +60,8 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        public void DrawUserIndexedPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int numVertices, short[] indexData, int indexOffset, int primitiveCount) where T : struct
-        {
-        }
-
-        public void DrawUserIndexedPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int numVertices, int[] indexData, int indexOffset, int primitiveCount) where T : struct
-        {
-        }
-
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 
@@ -97,7 +70,6 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         public int BackBufferWidth { get; set; }
         public int BackBufferHeight { get; set; }
-        public IntPtr DeviceWindowHandle { get; set; }
 
         public PresentationParameters Clone()
         {
@@ -131,11 +103,6 @@ namespace Microsoft.Xna.Framework.Graphics
             get { return Height == 0 ? 0f : Width / (float)Height; }
         }
 
-        public Rectangle Bounds
-        {
-            get { return new Rectangle(X, Y, Width, Height); }
-        }
-
         /// <summary>
         /// Maps a point from object space to the screen: world*view*projection, divide by w, flip Y,
         /// then scale into X, Y, Width, Height and MinDepth..MaxDepth.
@@ -167,7 +134,6 @@ namespace Microsoft.Xna.Framework.Graphics
     public class RasterizerState
     {
         public static readonly RasterizerState CullNone = new RasterizerState { CullMode = CullMode.None };
-        public static readonly RasterizerState CullClockwise = new RasterizerState { CullMode = CullMode.CullClockwiseFace };
         public static readonly RasterizerState CullCounterClockwise = new RasterizerState();
 
         public RasterizerState()
@@ -183,18 +149,15 @@ namespace Microsoft.Xna.Framework.Graphics
     public class DepthStencilState
     {
         public static readonly DepthStencilState Default = new DepthStencilState();
-        public static readonly DepthStencilState DepthRead = new DepthStencilState { DepthBufferWriteEnable = false };
-        public static readonly DepthStencilState None = new DepthStencilState { DepthBufferEnable = false, DepthBufferWriteEnable = false };
+        public static readonly DepthStencilState None = new DepthStencilState { DepthBufferEnable = false };
 
         public DepthStencilState()
         {
             DepthBufferEnable = true;
-            DepthBufferWriteEnable = true;
             DepthBufferFunction = CompareFunction.LessEqual;
         }
 
         public bool DepthBufferEnable { get; set; }
-        public bool DepthBufferWriteEnable { get; set; }
         public CompareFunction DepthBufferFunction { get; set; }
     }
 
@@ -202,8 +165,6 @@ namespace Microsoft.Xna.Framework.Graphics
     public class BlendState
     {
         public static readonly BlendState Opaque = new BlendState();
-        public static readonly BlendState AlphaBlend = new BlendState();
-        public static readonly BlendState Additive = new BlendState();
         public static readonly BlendState NonPremultiplied = new BlendState();
     }
 
@@ -211,9 +172,6 @@ namespace Microsoft.Xna.Framework.Graphics
     public class SamplerState
     {
         public static readonly SamplerState LinearWrap = new SamplerState();
-        public static readonly SamplerState LinearClamp = new SamplerState();
-        public static readonly SamplerState PointClamp = new SamplerState();
-        public static readonly SamplerState PointWrap = new SamplerState();
     }
 
     public enum CompareFunction

@@ -34,23 +34,6 @@ namespace Microsoft.Xna.Framework.Graphics
                 destinationBoneTransforms[bone.Index] = transform;
             }
         }
-
-        /// <summary>Sets the matrices of every mesh's effects, then draws the meshes (nothing is drawn).</summary>
-        public void Draw(Matrix world, Matrix view, Matrix projection)
-        {
-            var bones = new Matrix[Bones.Count];
-            CopyAbsoluteBoneTransformsTo(bones);
-            foreach (ModelMesh mesh in Meshes)
-            {
-                foreach (IEffectMatrices effect in mesh.Effects.OfType<IEffectMatrices>())
-                {
-                    effect.World = bones[mesh.ParentBone.Index] * world;
-                    effect.View = view;
-                    effect.Projection = projection;
-                }
-                mesh.Draw();
-            }
-        }
     }
 
     /// <summary>A node of the model's transform tree.</summary>
@@ -61,17 +44,13 @@ namespace Microsoft.Xna.Framework.Graphics
             Name = name;
             Index = index;
             Transform = transform;
-            Children = new ModelBoneCollection(ChildList);
         }
-
-        internal readonly List<ModelBone> ChildList = new List<ModelBone>();
 
         public string Name { get; private set; }
         public int Index { get; private set; }
         /// <summary>The transform relative to the parent bone.</summary>
         public Matrix Transform { get; set; }
         public ModelBone Parent { get; internal set; }
-        public ModelBoneCollection Children { get; private set; }
     }
 
     /// <summary>A mesh: its parts, bounding sphere and parent bone.</summary>

@@ -14,23 +14,11 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public GraphicsDevice GraphicsDevice { get; private set; }
 
-        public void Begin()
-        {
-        }
-
         public void Begin(SpriteSortMode sortMode, BlendState blendState)
         {
         }
 
-        public void Begin(SpriteSortMode sortMode, BlendState blendState, SamplerState samplerState, DepthStencilState depthStencilState, RasterizerState rasterizerState)
-        {
-        }
-
         public void Draw(Texture2D texture, Rectangle destinationRectangle, Color color)
-        {
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Color color)
         {
         }
 

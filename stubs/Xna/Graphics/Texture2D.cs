@@ -18,13 +18,9 @@ namespace Microsoft.Xna.Framework.Graphics
         }
 
         public GraphicsDevice GraphicsDevice { get; private set; }
-        public string Name { get; set; }
-        public object Tag { get; set; }
-        public bool IsDisposed { get; private set; }
 
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 
@@ -45,11 +41,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public int Width { get; private set; }
         public int Height { get; private set; }
-
-        public Rectangle Bounds
-        {
-            get { return new Rectangle(0, 0, Width, Height); }
-        }
 
         /// <summary>Copies all pixels into data (T must be Color).</summary>
         public void GetData<T>(T[] data) where T : struct

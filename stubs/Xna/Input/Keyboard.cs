@@ -21,7 +21,7 @@ namespace Microsoft.Xna.Framework.Input
             return new KeyboardState(filter.HeldKeys());
         }
 
-        /// <summary>Starts tracking key and wheel messages (done by Game.Run and on first use).</summary>
+        /// <summary>Starts tracking key messages (done by Game.Run and on first use).</summary>
         internal static void Install()
         {
             lock (filter)
@@ -32,11 +32,6 @@ namespace Microsoft.Xna.Framework.Input
             }
             Application.AddMessageFilter(filter);
         }
-
-        internal static int ScrollWheelValue
-        {
-            get { Install(); return filter.Wheel; }
-        }
     }
 
     /// <summary>The keys held at one moment.</summary>
@@ -44,9 +39,9 @@ namespace Microsoft.Xna.Framework.Input
     {
         private readonly Keys[] pressed;
 
-        public KeyboardState(params Keys[] keys)
+        internal KeyboardState(Keys[] keys)
         {
-            pressed = keys == null ? null : (Keys[])keys.Clone();
+            pressed = keys;
         }
 
         public bool IsKeyDown(Keys key)
@@ -65,17 +60,11 @@ namespace Microsoft.Xna.Framework.Input
         }
     }
 
-    /// <summary>Tracks WM_KEYDOWN/UP, WM_SYSKEYDOWN/UP and WM_MOUSEWHEEL for the whole program.</summary>
+    /// <summary>Tracks WM_KEYDOWN/UP and WM_SYSKEYDOWN/UP for the whole program.</summary>
     internal sealed class InputFilter : IMessageFilter
     {
-        private const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_SYSKEYDOWN = 0x104, WM_SYSKEYUP = 0x105, WM_MOUSEWHEEL = 0x20A;
+        private const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_SYSKEYDOWN = 0x104, WM_SYSKEYUP = 0x105;
         private readonly HashSet<Keys> held = new HashSet<Keys>();
-        private int wheel;
-
-        public int Wheel
-        {
-            get { lock (held) return wheel; }
-        }
 
         /// <summary>The held keys; none while no window of the program is active (key-ups go elsewhere then).</summary>
         public Keys[] HeldKeys()
@@ -91,15 +80,12 @@ namespace Microsoft.Xna.Framework.Input
 
         public bool PreFilterMessage(ref Message m)
         {
-            long w = m.WParam.ToInt64();
             lock (held)
             {
                 if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
-                    held.Add(Map((int)w, m.LParam.ToInt64()));
+                    held.Add(Map(m.WParam.ToInt32(), m.LParam.ToInt64()));
                 else if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP)
-                    held.Remove(Map((int)w, m.LParam.ToInt64()));
-                else if (m.Msg == WM_MOUSEWHEEL)
-                    wheel += (short)(w >> 16);
+                    held.Remove(Map(m.WParam.ToInt32(), m.LParam.ToInt64()));
             }
             return false;
         }

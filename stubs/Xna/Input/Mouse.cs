@@ -18,10 +18,8 @@ namespace Microsoft.Xna.Framework.Input
             if (window != null)
                 position = window.PointToClient(position);
             MouseButtons buttons = Control.MouseButtons;
-            return new MouseState(position.X, position.Y, Keyboard.ScrollWheelValue,
-                                  State(buttons, MouseButtons.Left), State(buttons, MouseButtons.Middle),
-                                  State(buttons, MouseButtons.Right), State(buttons, MouseButtons.XButton1),
-                                  State(buttons, MouseButtons.XButton2));
+            return new MouseState(position.X, position.Y, State(buttons, MouseButtons.Left),
+                                  State(buttons, MouseButtons.Middle), State(buttons, MouseButtons.Right));
         }
 
         private static ButtonState State(MouseButtons buttons, MouseButtons button)
@@ -33,29 +31,21 @@ namespace Microsoft.Xna.Framework.Input
     /// <summary>The mouse at one moment; default(MouseState) has every button released.</summary>
     public struct MouseState
     {
-        public MouseState(int x, int y, int scrollWheel, ButtonState leftButton, ButtonState middleButton,
-                          ButtonState rightButton, ButtonState xButton1, ButtonState xButton2)
+        internal MouseState(int x, int y, ButtonState leftButton, ButtonState middleButton, ButtonState rightButton)
             : this()
         {
             X = x;
             Y = y;
-            ScrollWheelValue = scrollWheel;
             LeftButton = leftButton;
             MiddleButton = middleButton;
             RightButton = rightButton;
-            XButton1 = xButton1;
-            XButton2 = xButton2;
         }
 
         public int X { get; private set; }
         public int Y { get; private set; }
-        /// <summary>The wheel's total movement since the program started (120 per notch).</summary>
-        public int ScrollWheelValue { get; private set; }
         public ButtonState LeftButton { get; private set; }
         public ButtonState MiddleButton { get; private set; }
         public ButtonState RightButton { get; private set; }
-        public ButtonState XButton1 { get; private set; }
-        public ButtonState XButton2 { get; private set; }
     }
 
     public enum ButtonState
