@@ -190,6 +190,15 @@ namespace SceneEditor.Tests
         }
 
         [Fact]
+        public void SelectionOutlivesItsObjects()
+        {
+            // Undoing an add takes the objects out of the scene, then the editor drops them from the selection one by one.
+            new AddObjectAction(new[] { a, b }).Undo();
+            group.Remove("a");
+            Assert.Equal(Vector3.Zero, group.Position);
+        }
+
+        [Fact]
         public void BoxSelectTriangleTest()
         {
             // Looking down -Z with a 90 degree field of view: at z = -10 the frustum spans -10..10 in X and Y.

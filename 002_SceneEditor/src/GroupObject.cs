@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using SceneEngine;
 
@@ -73,18 +74,33 @@ namespace SceneEditor
         /// </summary>
         public Vector3 Position
         {
-            get { return objects.Count > 0 ? Get(0).Position : Vector3.Zero; }
+            get
+            {
+                BaseObject first = Members.FirstOrDefault();
+                return first != null ? first.Position : Vector3.Zero;
+            }
             set
             {
+                // The first member is set to value itself, so a snapped position stays exact.
+                BaseObject first = Members.FirstOrDefault();
                 Vector3 delta = value - Position;
-                for (int i = 0; i < objects.Count; i++)
-                    Get(i).Position = i == 0 ? value : Get(i).Position + delta;
+                foreach (BaseObject baseObject in Members)
+                    baseObject.Position = baseObject == first ? value : baseObject.Position + delta;
             }
         }
 
         private BaseObject Get(int i)
         {
             return EngineGlobals.Scene.GetBaseObject(objects[i]);
+        }
+
+        /// <summary>
+        /// The members still in the scene: undo and redo take objects out of the scene before
+        /// they take them out of the selection one by one.
+        /// </summary>
+        private IEnumerable<BaseObject> Members
+        {
+            get { return objects.Select(name => EngineGlobals.Scene.GetBaseObject(name)).Where(o => o != null); }
         }
 
         public void Add(string name)
@@ -160,8 +176,8 @@ namespace SceneEditor
         public void UpdateScale(float delta)
         {
             scale += delta;
-            for (int i = 0; i < objects.Count; i++)
-                Get(i).Scale += new Vector3(delta);
+            foreach (BaseObject baseObject in Members)
+                baseObject.Scale += new Vector3(delta);
         }
 
         public void ResetRotation()
@@ -178,8 +194,9 @@ namespace SceneEditor
         public void UpdateBounds()
         {
             bounds = new BoundingBox();
-            for (int i = 0; i < objects.Count; i++)
-                bounds = i == 0 ? Get(i).Bounds : BoundingBox.CreateMerged(bounds, Get(i).Bounds);
+            BaseObject first = Members.FirstOrDefault();
+            foreach (BaseObject baseObject in Members)
+                bounds = baseObject == first ? baseObject.Bounds : BoundingBox.CreateMerged(bounds, baseObject.Bounds);
         }
 
         /// <summary>
