@@ -56,7 +56,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "AboutBox";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "About Scene Editor";
             this.ResumeLayout(false);
             this.PerformLayout();

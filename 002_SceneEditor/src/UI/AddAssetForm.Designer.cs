@@ -96,7 +96,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "AddAssetForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Import Assets";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -33,7 +33,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "AddLightForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Add Light";
             this.ResumeLayout(false);
         }

@@ -101,7 +101,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "MinMaxForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Random Scale";
             ((System.ComponentModel.ISupportInitialize)(this.tbMin)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbMax)).EndInit();

@@ -154,7 +154,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "PreferencesForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Preferences";
             ((System.ComponentModel.ISupportInitialize)(this.tbLineCount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbSpacing)).EndInit();

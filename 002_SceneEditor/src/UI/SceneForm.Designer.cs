@@ -79,7 +79,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "SceneForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Open Scene";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -78,7 +78,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "TextEntryForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Enter a name";
             this.ResumeLayout(false);
             this.PerformLayout();

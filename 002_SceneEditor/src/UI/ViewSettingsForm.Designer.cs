@@ -33,7 +33,7 @@ namespace SceneEditor.UI
             this.MinimizeBox = false;
             this.Name = "ViewSettingsForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "View Settings";
             this.ResumeLayout(false);
         }
