@@ -758,6 +758,8 @@ namespace SceneEditor.UI {
             // 
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.menuStrip);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.tsMain);
+            // Mono stacks the strips by TabIndex and does not grow the panel to two rows by itself.
+            this.toolStripContainer1.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, 49);
             // 
             // statusStrip1
             // 
@@ -2033,7 +2035,7 @@ namespace SceneEditor.UI {
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(1020, 24);
-            this.menuStrip.TabIndex = 8;
+            this.menuStrip.TabIndex = 0;
             this.menuStrip.Text = "menuStrip1";
             // 
             // tsFile
