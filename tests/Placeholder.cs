@@ -1,1 +1,0 @@
-namespace SceneEditor.Tests { public class Placeholder { [Xunit.Fact] public void Runs() { } } }
