@@ -65,12 +65,14 @@ namespace SceneEngine
             return objects.ContainsKey(name);
         }
 
-        /// <summary>Removes every object; the terrain stays.</summary>
+        /// <summary>Removes every object and the terrain, leaving an empty scene.</summary>
         public void Clear()
         {
             foreach (BaseObject baseObject in objects.Values)
                 baseObject.scene = null;
             objects.Clear();
+            HeightMap = null;
+            HeightMapPath = ColorMapPath = string.Empty;
         }
 
         /// <summary>Called by BaseObject.Name after it changed.</summary>

@@ -3057,8 +3057,10 @@ namespace SceneEditor
             redoActions.Clear();
 
             gizmo.Transforms.Clear();
+            UpdateTerrainTab(false);
             scene.Clear();
             scene.Save(thePath);
+            scenePath = thePath;
 
             SetUpObjectTree();
             changesMade = false;
