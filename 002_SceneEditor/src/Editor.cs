@@ -867,22 +867,22 @@ namespace SceneEditor
 
         private void tbTerrainTexture4_ValueChanged(object sender, EventArgs e)
         {
-            scene.HeightMap.SetMaterialScale(4, (float)editor.tbTerrainTexture4.Value);
+            scene.HeightMap?.SetMaterialScale(4, (float)editor.tbTerrainTexture4.Value);
         }
 
         private void tbTerrainTexture3_ValueChanged(object sender, EventArgs e)
         {
-            scene.HeightMap.SetMaterialScale(3, (float)editor.tbTerrainTexture3.Value);
+            scene.HeightMap?.SetMaterialScale(3, (float)editor.tbTerrainTexture3.Value);
         }
 
         private void tbTerrainTexture2_ValueChanged(object sender, EventArgs e)
         {
-            scene.HeightMap.SetMaterialScale(2, (float)editor.tbTerrainTexture2.Value);
+            scene.HeightMap?.SetMaterialScale(2, (float)editor.tbTerrainTexture2.Value);
         }
 
         private void tbTerrainTexture1_ValueChanged(object sender, EventArgs e)
         {
-            scene.HeightMap.SetMaterialScale(1, (float)editor.tbTerrainTexture1.Value);
+            scene.HeightMap?.SetMaterialScale(1, (float)editor.tbTerrainTexture1.Value);
         }
 
         /// <summary>
