@@ -63,14 +63,20 @@ namespace SceneEditor.Tests
         }
 
         [Fact]
-        public void ImportedModelsBuildIntoTheOutputFolder()
+        public void ImportedModelsBuildIntoTheOutputFolderAndJoinTheContentProject()
         {
+            string project = TempFolder() + "Content.contentproj";
+            Directory.CreateDirectory(Path.GetDirectoryName(project));
+            File.WriteAllText(project, "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\" />");
+            EditorGlobals.Initialize(project);
             ContentBuilder builder = new ContentBuilder();
             builder.Add(Path.Combine(DataFolder(), "Models", "two.x"), Path.Combine("Models", "Imported"), null, "EngineModelProcessor");
 
             Assert.Equal("", builder.Build("Models"));
             Model model = new ContentManager(new ServiceContainer(), builder.OutputDirectory).Load<Model>(@"Models\Imported");
             Assert.Equal(9, ((ModelInformation)model.Tag).Vertices.Count);
+            // The game's own content build must keep the model (a scene that uses it loads from there).
+            Assert.True(EditorGlobals.ContainsContentItem(@"Models\Imported.x"));
         }
 
         [Fact]

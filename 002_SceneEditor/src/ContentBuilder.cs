@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Microsoft.Build.Construction;
 using Microsoft.Build.Evaluation;
@@ -59,7 +60,8 @@ namespace SceneEditor
         /// <summary>
         /// Builds the queued files in one batch and empties the queue. Returns the build's error text,
         /// or an empty string when it succeeded. baseImportPath is the folder the files were imported
-        /// into; their asset names already begin with it.
+        /// into; their asset names already begin with it. Built files are added to the game's content
+        /// project (EditorGlobals) under their asset names, so its own build keeps them.
         /// </summary>
         public string Build(string baseImportPath)
         {
@@ -70,7 +72,11 @@ namespace SceneEditor
                 new BuildRequestData(new ProjectInstance(project), new string[0]));
 
             foreach (ProjectItemElement item in items)
+            {
+                if (result.OverallResult == BuildResultCode.Success)
+                    EditorGlobals.AddContentItem(Metadata(item, "Name"), Metadata(item, "Link"), Metadata(item, "Importer"), Metadata(item, "Processor"));
                 item.Parent.RemoveChild(item);
+            }
             items.Clear();
 
             if (result.OverallResult == BuildResultCode.Success)
@@ -78,6 +84,11 @@ namespace SceneEditor
             if (logger.Errors.Count == 0)
                 return result.Exception != null ? result.Exception.Message : "The content build failed.";
             return string.Join("\n", logger.Errors.ToArray());
+        }
+
+        static string Metadata(ProjectItemElement item, string name)
+        {
+            return item.Metadata.Where(m => m.Name == name).Select(m => m.Value).FirstOrDefault();
         }
     }
 }
