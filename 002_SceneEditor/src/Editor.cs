@@ -3063,7 +3063,7 @@ namespace SceneEditor
             scenePath = thePath;
 
             SetUpObjectTree();
-            changesMade = false;
+            changesMade = terrainChangesMade = colorMapChangesMade = false;
             editor.Text = Path.GetFileNameWithoutExtension(thePath);
 
             AddSceneToContentProject(thePath);
@@ -3101,7 +3101,7 @@ namespace SceneEditor
                 }
 
                 SetUpObjectTree();
-                changesMade = false;
+                changesMade = terrainChangesMade = colorMapChangesMade = false;
                 editor.Text = Path.GetFileNameWithoutExtension(scenePath);
             }
         }
@@ -3202,6 +3202,7 @@ namespace SceneEditor
             }
 
             PromptSaveChanges();
+            changesMade = terrainChangesMade = colorMapChangesMade = false;
 
             undoActions.Clear();
             redoActions.Clear();
