@@ -445,6 +445,8 @@ namespace SceneEditor
             undoActions.Changed += undoActions_Changed;
 
             editor.propertyGrid.SelectedGridItemChanged += propertyGrid_SelectedGridItemChanged;
+            // Mono's grid selects its first row again on Refresh without raising the event above.
+            editor.propertyGrid.SelectedObjectsChanged += (s, e) => SetOldValues();
             editor.propertyGrid.PropertyValueChanged += propertyGrid_PropertyValueChanged;
 
             editor.tsSwitchProject.Click += tsSwitchProject_Click;
@@ -2924,13 +2926,14 @@ namespace SceneEditor
             editor.tsFirstPerson.Checked = false;
 
             // This cast requires the current camera to be a first-person Camera. Its yaw becomes
-            // the orbit angle and its pitch becomes the negated yaw.
+            // the orbit angle; its pitch (above the horizon) plus a quarter turn becomes the yaw,
+            // the angle of the orbit position from straight above the pivot, so the view stays.
             float theYaw = (camera as Camera).Yaw;
             float thePitch = (camera as Camera).Pitch;
 
             camera = new MayaStyleCamera(camera.Position, camera.Forward, camera.Speed);
             (camera as MayaStyleCamera).HorizontalAngle = theYaw;
-            (camera as MayaStyleCamera).Yaw = -thePitch;
+            (camera as MayaStyleCamera).Yaw = MathHelper.PiOver2 + thePitch;
 
             EngineGlobals.Camera = camera;
 
