@@ -204,7 +204,7 @@ namespace SceneEditor
 
             // Create editor variables
             gizmo = new Gizmo();
-            gizmo.GridSpacing = Preferences.Default.GridSpacing;
+            gizmo.GridSpacing = gridSpacing = Preferences.Default.GridSpacing;
             // A box at (-1, -1) marks that no drag is in progress; Update tests for it before
             // running a group select.
             selectionBox = new Rectangle(-1, -1, 0, 0);
