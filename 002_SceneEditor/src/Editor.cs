@@ -1130,6 +1130,7 @@ namespace SceneEditor
 
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(finalColorMapPath));
                 using (FileStream stream = new FileStream(finalColorMapPath, FileMode.Create))
                 {
                     scene.HeightMap.ColorMap.SaveAsPng(stream, scene.HeightMap.ColorMap.Width, scene.HeightMap.ColorMap.Height);
@@ -1289,6 +1290,7 @@ namespace SceneEditor
 
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(finalHeightmapPath));
                 using (FileStream stream = new FileStream(Path.Combine(EditorGlobals.ContentPath, heightmapPathPng), FileMode.Create))
                 {
                     scene.HeightMap.Texture.SaveAsPng(stream, scene.HeightMap.Texture.Width, scene.HeightMap.Texture.Height);

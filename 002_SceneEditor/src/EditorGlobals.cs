@@ -84,7 +84,8 @@ namespace SceneEditor
         }
 
         /// <summary>
-        /// A size x size thumbnail of the texture's pixels (nearest pixel), or null for no texture.
+        /// A size x size opaque thumbnail of the texture's pixels (nearest pixel), or null for no texture.
+        /// Alpha is dropped: the colour map keeps material 4's weight there.
         /// </summary>
         public static Image Texture2DToImage(Texture2D texture, int size)
         {
@@ -100,7 +101,7 @@ namespace SceneEditor
                 for (int x = 0; x < size; x++)
                 {
                     Microsoft.Xna.Framework.Color c = pixels[y * texture.Height / size * texture.Width + x * texture.Width / size];
-                    image.SetPixel(x, y, Color.FromArgb(c.A, c.R, c.G, c.B));
+                    image.SetPixel(x, y, Color.FromArgb(c.R, c.G, c.B));
                 }
             }
             return image;
