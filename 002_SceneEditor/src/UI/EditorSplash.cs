@@ -202,6 +202,7 @@ namespace SceneEditor.UI
             projectPath = paths[0];
             contentPath = paths[1];
             scenePath = sceneItem.Tag as string;
+            newScene = false;
             DialogResult = System.Windows.Forms.DialogResult.OK;
             Close();
         }
