@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using SceneEngine;
+using SceneEditor.UI;
+using Xunit;
+
+namespace SceneEditor.Tests
+{
+    /// <summary>Objects (issue 9, job 5) through the editor's own handlers. Importing assets (job 4) is tested in PipelineTests.</summary>
+    [Collection("EngineGlobals")]
+    public class AssetObjectJobTests
+    {
+        [Fact]
+        public void DuplicateAddsCopiesUnderFreeNamesSelectsThemAndUndoes()
+        {
+            Scene scene = new Scene();
+            BaseObject tree = new BaseObject("tree", null) { ModelPath = "Models/tree", Position = new Vector3(1, 2, 3), Scale = new Vector3(2), GroupPath = "Objects" };
+            scene.Add("tree", tree);
+            scene.Add("tree_1", new BaseObject("tree_1", null) { GroupPath = "Objects" });
+
+            MultiSelectTreeview objectTree = new MultiSelectTreeview();
+            objectTree.Nodes.Add("Objects", "Objects", 0).Nodes.Add("tree", "tree", 1);
+            UI.Editor form = (UI.Editor)FormatterServices.GetUninitializedObject(typeof(UI.Editor));
+            GC.SuppressFinalize(form);
+            form.tvObjects = objectTree;
+            form.propertyGrid = new PropertyGrid();
+            Gizmo gizmo = (Gizmo)FormatterServices.GetUninitializedObject(typeof(Gizmo));
+            gizmo.Transforms = new GroupObject();
+            gizmo.Transforms.Add("tree");
+            ModelManager models = (ModelManager)FormatterServices.GetUninitializedObject(typeof(ModelManager));
+            typeof(ModelManager).GetProperty("Models").SetValue(models, new Dictionary<string, Model> { { "Models/tree", null } });
+            StackList undo = new StackList(50);
+
+            Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
+            GC.SuppressFinalize(editor);
+            foreach (var field in new Dictionary<string, object> { { "editor", form }, { "scene", scene }, { "gizmo", gizmo }, { "modelManager", models }, { "undoActions", undo } })
+                typeof(Editor).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, field.Value);
+            typeof(Editor).GetMethod("tsDuplicateObjects_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+
+            BaseObject copy = scene.GetBaseObject("tree_2");
+            Assert.Equal(new[] { tree.Position, tree.Scale }, new[] { copy.Position, copy.Scale });
+            Assert.Equal(new[] { "tree_2" }, gizmo.Transforms.Objects);
+            Assert.Same(copy, form.propertyGrid.SelectedObject);
+            Assert.NotNull(objectTree.GetNodeFromGroupPath("Objects", "tree_2"));
+
+            undo.Pop().Undo();
+            Assert.False(scene.Contains("tree_2"));
+        }
+    }
+}
