@@ -1,0 +1,76 @@
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Microsoft.Xna.Framework;
+using SceneEngine;
+using Xunit;
+
+namespace SceneEditor.Tests
+{
+    /// <summary>Issue 9, job 6: undo and redo of edits as the editor's own handlers, wired by SetUpEventHandlers, run them.</summary>
+    [Collection("EngineGlobals")]
+    public class GizmoJobTests
+    {
+        private readonly BaseObject box = new BaseObject("box", null) { Position = new Vector3(1, 2, 3), GroupPath = "Objects" };
+        private readonly UI.Editor form = new UI.Editor();
+        private readonly Scene scene = new Scene();
+
+        public GizmoJobTests()
+        {
+            scene.Add("box", box);
+            Gizmo gizmo = (Gizmo)FormatterServices.GetUninitializedObject(typeof(Gizmo));
+            gizmo.Transforms = new GroupObject();
+            gizmo.Transforms.Add("box");
+            form.tvObjects.Nodes.Add("Objects", "Objects", 0).Nodes.Add("box", "box", 1);
+
+            Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
+            foreach (var field in new object[][] { new object[] { "editor", form }, new object[] { "scene", scene }, new object[] { "gizmo", gizmo },
+                new object[] { "undoActions", new StackList(50) }, new object[] { "redoActions", new StackList(50) } })
+                typeof(Editor).GetField((string)field[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, field[1]);
+            typeof(Editor).GetMethod("SetUpEventHandlers", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+        }
+
+        [Fact]
+        public void GridEditAfterRefreshUndoesAndRedoes()
+        {
+            // The user picks Position; an undo or a gizmo drag refreshes the grid (Mono selects its first row
+            // again); the user then edits the row the grid has selected.
+            PropertyGrid grid = form.propertyGrid;
+            grid.SelectedObject = box;
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label == "Position");
+            grid.Refresh();
+
+            GridItem row = grid.SelectedGridItem;
+            object old = row.Value;
+            object value = row.PropertyDescriptor.PropertyType == typeof(string) ? (object)"Objects|Rocks" : new Vector3(9);
+            row.PropertyDescriptor.SetValue(box, value);
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(row, old) });
+
+            form.btnUndo.PerformClick();
+            Assert.Equal(old, row.PropertyDescriptor.GetValue(box));
+            form.btnRedo.PerformClick();
+            Assert.Equal(value, row.PropertyDescriptor.GetValue(box));
+        }
+
+        [Fact]
+        public void RemovalUndoesAndRedoesInSceneAndTree()
+        {
+            form.tvObjects.ToggleNode(form.tvObjects.Nodes[0].Nodes[0], true);
+            form.btnRemove.PerformClick();
+            Assert.Null(scene.GetBaseObject("box"));
+
+            form.btnUndo.PerformClick();
+            Assert.Same(box, scene.GetBaseObject("box"));
+            Assert.NotNull(form.tvObjects.GetNodeFromGroupPath("Objects", "box"));
+
+            form.btnRedo.PerformClick();
+            Assert.Null(scene.GetBaseObject("box"));
+            Assert.Null(form.tvObjects.GetNodeFromGroupPath("Objects", "box"));
+        }
+    }
+}
