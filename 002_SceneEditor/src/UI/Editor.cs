@@ -2914,6 +2914,8 @@ namespace SceneEditor.UI {
             // designer. They are shown only while the rotate gizmo button is checked, and hidden
             // again when it is unchecked.
             toolStripSeparator6.Visible = lblGroup.Visible = cbRotationMode.Visible = lblRotateOrigin.Visible = cbOrigin.Visible = btnRotate.Checked;
+            // Mono does not widen the tool strip for the items shown, so they would overflow.
+            tsMain.Width = tsMain.PreferredSize.Width;
         }
 
         int previewWindowHeight;
