@@ -2538,7 +2538,7 @@ namespace SceneEditor
                 }
                 else
                 {
-                    MessageBox.Show(assetName + "already exists in the Model folder");
+                    MessageBox.Show(assetName + " already exists in the Model folder");
                     continue;
                 }
 
@@ -2560,7 +2560,7 @@ namespace SceneEditor
                 {
                     var s = item;
 
-                    string finalName = Path.Combine(EditorGlobals.ContentPath, s);
+                    string finalName = Path.Combine(EditorGlobals.ContentPath, s) + Path.GetExtension(args[1][args[0].IndexOf(Path.GetFileName(s))]);
 
                     if (File.Exists(finalName))
                     {
@@ -3207,10 +3207,10 @@ namespace SceneEditor
             }
 
             PromptSaveChanges();
-            changesMade = terrainChangesMade = colorMapChangesMade = false;
 
             undoActions.Clear();
             redoActions.Clear();
+            changesMade = terrainChangesMade = colorMapChangesMade = false;
 
             InitializeEditor();
         }
