@@ -5,6 +5,7 @@ using Xunit;
 
 namespace SceneEditor.Tests
 {
+    [Collection("ContentBuild")]
     public class EditorGlobalsTests
     {
         [Fact]
