@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -25,22 +23,15 @@ namespace SceneEditor.Tests
 
             MultiSelectTreeview objectTree = new MultiSelectTreeview();
             objectTree.Nodes.Add("Objects", "Objects", 0).Nodes.Add("tree", "tree", 1);
-            UI.Editor form = (UI.Editor)FormatterServices.GetUninitializedObject(typeof(UI.Editor));
-            GC.SuppressFinalize(form);
+            UI.Editor form = TestSupport.Bare<UI.Editor>();
             form.tvObjects = objectTree;
             form.propertyGrid = new PropertyGrid();
-            Gizmo gizmo = (Gizmo)FormatterServices.GetUninitializedObject(typeof(Gizmo));
-            gizmo.Transforms = new GroupObject();
-            gizmo.Transforms.Add("tree");
-            ModelManager models = (ModelManager)FormatterServices.GetUninitializedObject(typeof(ModelManager));
+            Gizmo gizmo = TestSupport.BareGizmo("tree");
+            ModelManager models = TestSupport.Bare<ModelManager>();
             typeof(ModelManager).GetProperty("Models").SetValue(models, new Dictionary<string, Model> { { "Models/tree", null } });
             StackList undo = new StackList(50);
-
-            Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
-            GC.SuppressFinalize(editor);
-            foreach (var field in new Dictionary<string, object> { { "editor", form }, { "scene", scene }, { "gizmo", gizmo }, { "modelManager", models }, { "undoActions", undo } })
-                typeof(Editor).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, field.Value);
-            typeof(Editor).GetMethod("tsDuplicateObjects_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+            TestSupport.BareEditor("editor", form, "scene", scene, "gizmo", gizmo, "modelManager", models, "undoActions", undo)
+                .Call("tsDuplicateObjects_Click", null, EventArgs.Empty);
 
             BaseObject copy = scene.GetBaseObject("tree_2");
             Assert.Equal(new[] { tree.Position, tree.Scale }, new[] { copy.Position, copy.Scale });

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Microsoft.Build.Evaluation;
 using Xunit;
@@ -11,11 +10,8 @@ namespace SceneEditor.Tests
         [Fact]
         public void ContentItemsAddedAndRemovedAreSavedToTheContentProject()
         {
-            // In the test host MSBuild cannot find its toolset from the process, only from MSBuild.exe beside the tests.
-            Environment.SetEnvironmentVariable("MSBUILD_EXE_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSBuild.exe"));
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "Content.contentproj");
+            TestSupport.UseMSBuildBesideTests();
+            string file = Path.Combine(TestSupport.NewTempFolder(), "Content.contentproj");
             File.WriteAllText(file, "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">" +
                 "<ItemGroup><Compile Include=\"Models\\box.x\"><Name>box</Name></Compile></ItemGroup></Project>");
             EditorGlobals.Initialize(file);

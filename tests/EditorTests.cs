@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using SceneEngine;
@@ -137,15 +135,10 @@ namespace SceneEditor.Tests
         /// <summary>Runs the editor's own tvObjects_NodesMoved on a bare editor holding the scene and the tree; returns its undo stack.</summary>
         private static StackList NodesMoved(MultiSelectTreeview tree, TreeNodeMovedEventArgs e)
         {
-            UI.Editor form = (UI.Editor)FormatterServices.GetUninitializedObject(typeof(UI.Editor));
-            Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
-            GC.SuppressFinalize(form);
-            GC.SuppressFinalize(editor);
+            UI.Editor form = TestSupport.Bare<UI.Editor>();
             form.tvObjects = tree;
             StackList undo = new StackList(50);
-            foreach (var field in new Dictionary<string, object> { { "editor", form }, { "scene", EngineGlobals.Scene }, { "undoActions", undo } })
-                typeof(Editor).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, field.Value);
-            typeof(Editor).GetMethod("tvObjects_NodesMoved", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { tree, e });
+            TestSupport.BareEditor("editor", form, "scene", EngineGlobals.Scene, "undoActions", undo).Call("tvObjects_NodesMoved", tree, e);
             return undo;
         }
 

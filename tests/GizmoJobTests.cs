@@ -1,11 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
 using SceneEngine;
 using Xunit;
 
@@ -13,34 +9,15 @@ namespace SceneEditor.Tests
 {
     /// <summary>Issue 9, job 6: undo and redo of edits as the editor's own handlers, wired by SetUpEventHandlers, run them.</summary>
     [Collection("EngineGlobals")]
-    public class GizmoJobTests : IDisposable
+    public class GizmoJobTests : WiredEditor
     {
         private readonly BaseObject box = new BaseObject("box", null) { Position = new Vector3(1, 2, 3), GroupPath = "Objects" };
-        private readonly UI.Editor form = new UI.Editor();
-        private readonly Scene scene = new Scene();
-        private readonly Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
 
         public GizmoJobTests()
         {
-            GC.SuppressFinalize(editor);
             scene.Add("box", box);
-            Gizmo gizmo = (Gizmo)FormatterServices.GetUninitializedObject(typeof(Gizmo));
-            gizmo.Transforms = new GroupObject();
             gizmo.Transforms.Add("box");
             form.tvObjects.Nodes.Add("Objects", "Objects", 0).Nodes.Add("box", "box", 1);
-
-            foreach (var field in new object[][] { new object[] { "editor", form }, new object[] { "scene", scene }, new object[] { "gizmo", gizmo },
-                new object[] { "undoActions", new StackList(50) }, new object[] { "redoActions", new StackList(50) } })
-                typeof(Editor).GetField((string)field[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, field[1]);
-            typeof(Editor).GetMethod("SetUpEventHandlers", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
-        }
-
-        /// <summary>Unhooks the half-made editor from the settings and the mouse, which outlive the test.</summary>
-        public void Dispose()
-        {
-            Preferences.Default.PropertyChanged -= (PropertyChangedEventHandler)Delegate.CreateDelegate(typeof(PropertyChangedEventHandler), editor, "Default_PropertyChanged");
-            Mouse.WindowHandle = IntPtr.Zero;
-            form.Dispose();
         }
 
         [Fact]
@@ -60,8 +37,7 @@ namespace SceneEditor.Tests
             object old = row.Value;
             object value = row.PropertyDescriptor.PropertyType == typeof(string) ? (object)"Objects|Rocks" : new Vector3(9);
             row.PropertyDescriptor.SetValue(box, value);
-            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(row, old) });
+            grid.Call("OnPropertyValueChanged", new PropertyValueChangedEventArgs(row, old));
 
             form.btnUndo.PerformClick();
             Assert.Equal(old, row.PropertyDescriptor.GetValue(box));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Microsoft.Build.Evaluation;
 using Microsoft.Build.Execution;
 using Microsoft.Build.Framework;
@@ -19,28 +18,19 @@ namespace SceneEditor.Tests
     [Collection("ContentBuild")]
     public class PipelineTests
     {
+        private static readonly string data = Path.Combine(TestSupport.Repository(), "tests", "Data", "Pipeline");
+
         static PipelineTests()
         {
-            // In the test host MSBuild finds its toolset only from the MSBuild.exe beside the tests.
-            Environment.SetEnvironmentVariable("MSBUILD_EXE_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSBuild.exe"));
-        }
-
-        private static string DataFolder([CallerFilePath] string file = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(file), "Data", "Pipeline");
-        }
-
-        private static string TempFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "PipelineTests" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            TestSupport.UseMSBuildBesideTests();
         }
 
         [Fact]
         public void ContentProjectBuildsTexturedModelAndScene()
         {
             // Built the way Editor.TryBuildContent builds a game's content project.
-            string output = TempFolder();
-            ProjectInstance instance = new ProjectInstance(Path.Combine(DataFolder(), "Content.contentproj"));
+            string output = TestSupport.NewTempFolder() + Path.DirectorySeparatorChar;
+            ProjectInstance instance = new ProjectInstance(Path.Combine(data, "Content.contentproj"));
             instance.SetProperty("ParentOutputDir", output);
             ErrorLogger logger = new ErrorLogger();
             BuildResult result = BuildManager.DefaultBuildManager.Build(new BuildParameters { Loggers = new ILogger[] { logger } },
@@ -49,7 +39,7 @@ namespace SceneEditor.Tests
 
             ContentManager content = new ContentManager(new ServiceContainer(), Path.Combine(output, "Content"));
             Model model = content.Load<Model>(@"Models\two");
-            string models = Path.Combine(DataFolder(), "Models");
+            string models = Path.Combine(data, "Models");
             Assert.Equal(new object[] { Path.Combine(models, "a.png"), Path.Combine(models, "tex", "b.png") },
                 model.Meshes.SelectMany(m => m.MeshParts).Select(p => p.Tag).ToArray());
 
@@ -65,12 +55,11 @@ namespace SceneEditor.Tests
         [Fact]
         public void ImportedModelsBuildIntoTheOutputFolderAndJoinTheContentProject()
         {
-            string project = TempFolder() + "Content.contentproj";
-            Directory.CreateDirectory(Path.GetDirectoryName(project));
+            string project = Path.Combine(TestSupport.NewTempFolder(), "Content.contentproj");
             File.WriteAllText(project, "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\" />");
             EditorGlobals.Initialize(project);
             ContentBuilder builder = new ContentBuilder();
-            builder.Add(Path.Combine(DataFolder(), "Models", "two.x"), Path.Combine("Models", "Imported"), null, "EngineModelProcessor");
+            builder.Add(Path.Combine(data, "Models", "two.x"), Path.Combine("Models", "Imported"), null, "EngineModelProcessor");
 
             Assert.Equal("", builder.Build("Models"));
             Model model = new ContentManager(new ServiceContainer(), builder.OutputDirectory).Load<Model>(@"Models\Imported");
@@ -83,7 +72,7 @@ namespace SceneEditor.Tests
         public void MaterialThatIsNotBasicFailsTheBuild()
         {
             ContentBuilder builder = new ContentBuilder();
-            builder.Add(Path.Combine(DataFolder(), "Models", "effect.x"), "effect", null, "EngineModelProcessor");
+            builder.Add(Path.Combine(data, "Models", "effect.x"), "effect", null, "EngineModelProcessor");
 
             Assert.Contains("MaterialProcessor only supports BasicMaterialContent, but input mesh uses "
                 + "Microsoft.Xna.Framework.Content.Pipeline.Graphics.EffectMaterialContent.", builder.Build(""));

@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Build.Evaluation;
 using Microsoft.Xna.Framework;
@@ -29,14 +26,13 @@ namespace SceneEditor.Tests
     [Collection("Alone")]
     public class ProjectJobTests : IDisposable
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-        private readonly string games = Path.Combine(Path.GetTempPath(), "ProjectJobTests" + Guid.NewGuid().ToString("N"));
+        private readonly string games = TestSupport.NewTempFolder();
         private readonly string game, content, scenes;
 
         public ProjectJobTests()
         {
-            Environment.SetEnvironmentVariable("MSBUILD_EXE_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSBuild.exe"));
-            string sample = Path.Combine(Repository(), "stubs", "SampleGame");
+            TestSupport.UseMSBuildBesideTests();
+            string sample = Path.Combine(TestSupport.Repository(), "stubs", "SampleGame");
             foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
             {
                 string copy = Path.Combine(games, "SampleGame", file.Substring(sample.Length + 1));
@@ -52,26 +48,6 @@ namespace SceneEditor.Tests
         {
             ProjectCollection.GlobalProjectCollection.UnloadAllProjects();
             Mouse.WindowHandle = IntPtr.Zero;
-        }
-
-        private static string Repository([CallerFilePath] string file = "")
-        {
-            return Path.GetDirectoryName(Path.GetDirectoryName(file));
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return (target == null ? typeof(Editor) : target.GetType()).GetMethod(method, Private).Invoke(target, args);
-        }
-
-        /// <summary>An Editor made without its game, holding the given fields.</summary>
-        private static Editor MakeEditor(params object[] fields)
-        {
-            Editor editor = (Editor)FormatterServices.GetUninitializedObject(typeof(Editor));
-            GC.SuppressFinalize(editor);
-            for (int i = 0; i < fields.Length; i += 2)
-                typeof(Editor).GetField((string)fields[i], Private).SetValue(editor, fields[i + 1]);
-            return editor;
         }
 
         /// <summary>Runs call while a timer hands every modal dialog it opens to answer.</summary>
@@ -91,10 +67,10 @@ namespace SceneEditor.Tests
             File.WriteAllText(Path.Combine(scenes, "Level1.scn"), "<Scene><Objects /></Scene>");
             using (EditorSplash splash = new EditorSplash())
             {
-                ((Label)typeof(EditorSplash).GetField("lblDirectoryPath", Private).GetValue(splash)).Text = games;
-                Call(splash, "SetUpProjects");
-                ListBox projects = (ListBox)typeof(EditorSplash).GetField("lbProjects", Private).GetValue(splash);
-                ListBox sceneList = (ListBox)typeof(EditorSplash).GetField("lbScenes", Private).GetValue(splash);
+                splash.Get<Label>("lblDirectoryPath").Text = games;
+                splash.Call("SetUpProjects");
+                ListBox projects = splash.Get<ListBox>("lbProjects");
+                ListBox sceneList = splash.Get<ListBox>("lbScenes");
                 Assert.Equal(new[] { "SampleGame" }, projects.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.Equal(new[] { "Level1" }, sceneList.Items.Cast<object>().Select(i => i.ToString()));
 
@@ -112,7 +88,7 @@ namespace SceneEditor.Tests
         {
             string output = null;
             Answering(f => f.DialogResult = DialogResult.Yes,
-                () => output = (string)Call(null, "TryBuildContent", game, content, EditorGlobals.GetProject(game)));
+                () => output = (string)typeof(Editor).Call("TryBuildContent", game, content, EditorGlobals.GetProject(game)));
 
             Model box = new ContentManager(new GameServiceContainer(), Path.Combine(output, "Content")).Load<Model>(@"Models\box");
             Assert.NotEmpty(((ModelInformation)box.Tag).Vertices);
@@ -130,17 +106,16 @@ namespace SceneEditor.Tests
             scene.Save(level1);
             string before = File.ReadAllText(level1);
 
-            Gizmo gizmo = (Gizmo)FormatterServices.GetUninitializedObject(typeof(Gizmo));
-            gizmo.Transforms = new GroupObject();
+            Gizmo gizmo = TestSupport.BareGizmo();
             using (UI.Editor form = new UI.Editor())
             {
-                Editor editor = MakeEditor("editor", form, "scene", scene, "gizmo", gizmo, "scenePath", level1,
+                Editor editor = TestSupport.BareEditor("editor", form, "scene", scene, "gizmo", gizmo, "scenePath", level1,
                     "undoActions", new StackList(50), "redoActions", new StackList(50));
                 Answering(f => { ((TextEntryForm)f).tbText.Text = "Next"; f.DialogResult = DialogResult.OK; },
-                    () => Call(editor, "tsNewScene_Click", null, EventArgs.Empty));
+                    () => editor.Call("tsNewScene_Click", null, EventArgs.Empty));
                 Assert.False(form.pnlTerrain.Enabled);
                 scene.Add("rock", new BaseObject("rock", null) { GroupPath = "Objects" });
-                Call(editor, "tsSaveScene_Click", null, EventArgs.Empty);
+                editor.Call("tsSaveScene_Click", null, EventArgs.Empty);
             }
 
             Assert.Equal(before, File.ReadAllText(level1));
@@ -153,22 +128,21 @@ namespace SceneEditor.Tests
         [Fact]
         public void SwitchingFromFirstPersonToMayaKeepsTheView()
         {
-            EngineGlobals.Initialize(null, (GraphicsDevice)Activator.CreateInstance(typeof(GraphicsDevice), Private, null,
+            EngineGlobals.Initialize(null, (GraphicsDevice)Activator.CreateInstance(typeof(GraphicsDevice), TestSupport.Private, null,
                 new object[] { new PresentationParameters { BackBufferWidth = 800, BackBufferHeight = 600 } }, null));
             Camera firstPerson = new Camera(new Vector3(10, 20, 30), 10);
             firstPerson.ChangeDirection(new Vector3(1, -0.5f, -2));
-            UI.Editor form = (UI.Editor)FormatterServices.GetUninitializedObject(typeof(UI.Editor));
-            GC.SuppressFinalize(form);
+            UI.Editor form = TestSupport.Bare<UI.Editor>();
             form.tsMaya = new ToolStripMenuItem();
             form.tsFirstPerson = new ToolStripMenuItem { Checked = true };
-            Editor editor = MakeEditor("editor", form, "camera", firstPerson);
+            Editor editor = TestSupport.BareEditor("editor", form, "camera", firstPerson);
 
             bool mouseControls = Preferences.Default.MouseControls;
-            Call(editor, "tsMaya_Click", null, EventArgs.Empty);
+            editor.Call("tsMaya_Click", null, EventArgs.Empty);
             Preferences.Default.MouseControls = mouseControls;
             Preferences.Default.Save();
 
-            ICamera maya = (ICamera)typeof(Editor).GetField("camera", Private).GetValue(editor);
+            ICamera maya = editor.Get<ICamera>("camera");
             Assert.IsType<MayaStyleCamera>(maya);
             maya.Update(0.016f);
             Assert.True(Vector3.Distance(firstPerson.Position, maya.Position) < 1e-3f, maya.Position.ToString());

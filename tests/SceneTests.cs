@@ -17,7 +17,7 @@ namespace SceneEditor.Tests
         [Fact]
         public void SaveThenLoadRestoresObjects()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "SceneTests" + Guid.NewGuid().ToString("N"));
+            string folder = TestSupport.NewTempFolder();
             Directory.CreateDirectory(Path.Combine(folder, "Models"));
             WriteTriangleModel(Path.Combine(folder, "Models", "tri.xnb"));
             EngineGlobals.Content = new ContentManager(new GameServiceContainer(), folder);
@@ -77,20 +77,8 @@ namespace SceneEditor.Tests
         /// <summary>A compiled model (one bone, no meshes) whose Tag is a ModelInformation with one triangle.</summary>
         private static void WriteTriangleModel(string path)
         {
-            using (MemoryStream stream = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(stream))
+            TestSupport.WriteXnb(path, w =>
             {
-                w.Write("XNBw".ToCharArray());
-                w.Write((byte)5);
-                w.Write((byte)0);
-                w.Write(0);
-                w.Write((byte)2);
-                w.Write("Microsoft.Xna.Framework.Content.ModelReader");
-                w.Write(0);
-                w.Write("SceneEngine.ModelInformationReader, SceneEngine");
-                w.Write(0);
-                w.Write((byte)0);
-                w.Write((byte)1);
                 w.Write(1);
                 w.Write("");
                 for (int i = 0; i < 16; i++)
@@ -107,10 +95,7 @@ namespace SceneEditor.Tests
                     w.Write(v.Y);
                     w.Write(v.Z);
                 }
-                stream.Position = 6;
-                w.Write((int)stream.Length);
-                File.WriteAllBytes(path, stream.ToArray());
-            }
+            }, "Microsoft.Xna.Framework.Content.ModelReader", "SceneEngine.ModelInformationReader, SceneEngine");
         }
     }
 }

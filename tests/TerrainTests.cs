@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -125,7 +124,7 @@ namespace SceneEditor.Tests
         [Fact]
         public void SceneKeepsTerrainSettings()
         {
-            string root = Path.Combine(Path.GetTempPath(), "terrain-" + Guid.NewGuid().ToString("N"));
+            string root = TestSupport.NewTempFolder();
             Directory.CreateDirectory(Path.Combine(root, "Terrain"));
             try
             {
@@ -159,26 +158,15 @@ namespace SceneEditor.Tests
         /// <summary>Writes a texture as compiled content (contracts §1: Texture2DReader data).</summary>
         static void WriteTexture(string path, Texture2D texture)
         {
-            using (var writer = new BinaryWriter(File.Create(path), Encoding.UTF8))
+            TestSupport.WriteXnb(path, writer =>
             {
-                writer.Write(Encoding.ASCII.GetBytes("XNBw"));
-                writer.Write((byte)5);
-                writer.Write((byte)0);
-                writer.Write(0);
-                writer.Write((byte)1);
-                writer.Write("Microsoft.Xna.Framework.Content.Texture2DReader");
-                writer.Write(0);
-                writer.Write((byte)0);
-                writer.Write((byte)1);
                 writer.Write(texture.Width);
                 writer.Write(texture.Height);
                 foreach (Color c in Pixels(texture))
                 {
                     writer.Write(new[] { c.R, c.G, c.B, c.A });
                 }
-                writer.Seek(6, SeekOrigin.Begin);
-                writer.Write((int)writer.BaseStream.Length);
-            }
+            }, "Microsoft.Xna.Framework.Content.Texture2DReader");
         }
     }
 }
