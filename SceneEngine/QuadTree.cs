@@ -121,7 +121,7 @@ namespace SceneEngine
             float cs = map.CellSize;
             Vector3 min = new Vector3(bx * span * cs, mins[level][bz * width + bx], bz * span * cs);
             Vector3 max = new Vector3(Math.Min((bx + 1) * span, cells) * cs, maxs[level][bz * width + bx], Math.Min((bz + 1) * span, cells) * cs);
-            float? entry = RayBox(ref ray, min, max);
+            float? entry = ray.Intersects(new BoundingBox(min, max));
             if (entry == null || (best != null && entry.Value > best.Value))
             {
                 return;
@@ -150,16 +150,8 @@ namespace SceneEngine
 
         static void Test(ref Ray ray, Vector3 a, Vector3 b, Vector3 c, ref Triangle triangle, ref float? best)
         {
-            // Moller-Trumbore, both sides.
-            Vector3 e1 = b - a, e2 = c - a, p = Vector3.Cross(ray.Direction, e2);
-            float det = Vector3.Dot(e1, p);
-            if (Math.Abs(det) < 1e-9f)
-            {
-                return;
-            }
-            Vector3 s = ray.Position - a, q = Vector3.Cross(s, e1);
-            float u = Vector3.Dot(s, p) / det, v = Vector3.Dot(ray.Direction, q) / det, t = Vector3.Dot(e2, q) / det;
-            if (u < 0 || v < 0 || u + v > 1 || t < 0 || (best != null && t >= best.Value))
+            float? t = Scene.Intersects(ray, a, b, c);
+            if (t == null || (best != null && t.Value >= best.Value))
             {
                 return;
             }
@@ -167,30 +159,6 @@ namespace SceneEngine
             triangle.V0 = a;
             triangle.V1 = b;
             triangle.V2 = c;
-        }
-
-        static float? RayBox(ref Ray ray, Vector3 min, Vector3 max)
-        {
-            float near = 0, far = float.MaxValue;
-            if (Slab(ray.Position.X, ray.Direction.X, min.X, max.X, ref near, ref far)
-                && Slab(ray.Position.Y, ray.Direction.Y, min.Y, max.Y, ref near, ref far)
-                && Slab(ray.Position.Z, ray.Direction.Z, min.Z, max.Z, ref near, ref far))
-            {
-                return near;
-            }
-            return null;
-        }
-
-        static bool Slab(float origin, float direction, float min, float max, ref float near, ref float far)
-        {
-            if (Math.Abs(direction) < 1e-12f)
-            {
-                return origin >= min && origin <= max;
-            }
-            float t1 = (min - origin) / direction, t2 = (max - origin) / direction;
-            near = Math.Max(near, Math.Min(t1, t2));
-            far = Math.Min(far, Math.Max(t1, t2));
-            return near <= far;
         }
     }
 }

@@ -131,7 +131,7 @@ namespace SceneEngine
         }
 
         /// <summary>Ray-triangle intersection (Möller-Trumbore, both faces): the distance, or null.</summary>
-        private static float? Intersects(Ray ray, Vector3 a, Vector3 b, Vector3 c)
+        internal static float? Intersects(Ray ray, Vector3 a, Vector3 b, Vector3 c)
         {
             Vector3 edge1 = b - a, edge2 = c - a;
             Vector3 p = Vector3.Cross(ray.Direction, edge2);
@@ -177,6 +177,7 @@ namespace SceneEngine
                     continue;
                 Matrix[] bones = new Matrix[model.Bones.Count];
                 model.CopyAbsoluteBoneTransformsTo(bones);
+                Matrix world = baseObject.World;
                 foreach (ModelMesh mesh in model.Meshes)
                 {
                     foreach (Effect effect in mesh.Effects)
@@ -184,7 +185,7 @@ namespace SceneEngine
                         IEffectMatrices matrices = effect as IEffectMatrices;
                         if (matrices == null)
                             continue;
-                        matrices.World = bones[mesh.ParentBone.Index] * baseObject.World;
+                        matrices.World = bones[mesh.ParentBone.Index] * world;
                         matrices.View = camera.View;
                         matrices.Projection = camera.Projection;
                     }

@@ -1,4 +1,3 @@
-using System;
 using Microsoft.Xna.Framework;
 
 namespace SceneEditor
@@ -25,30 +24,11 @@ namespace SceneEditor
         /// </summary>
         public float? Intersects(ref Ray ray)
         {
-            // In the box's own frame the test is an axis-aligned slab test.
+            // In the box's own frame it is an axis-aligned box.
             Quaternion toBox = Quaternion.Inverse(Orientation);
             Vector3 start = Vector3.Transform(ray.Position - Center, toBox);
             Vector3 direction = Vector3.Transform(ray.Direction, toBox);
-            float near = 0;
-            float far = float.MaxValue;
-
-            if (Slab(start.X, direction.X, HalfExtent.X, ref near, ref far)
-                && Slab(start.Y, direction.Y, HalfExtent.Y, ref near, ref far)
-                && Slab(start.Z, direction.Z, HalfExtent.Z, ref near, ref far))
-                return near;
-            return null;
-        }
-
-        private static bool Slab(float start, float direction, float half, ref float near, ref float far)
-        {
-            if (direction == 0)
-                return Math.Abs(start) <= half;
-
-            float t1 = (-half - start) / direction;
-            float t2 = (half - start) / direction;
-            near = Math.Max(near, Math.Min(t1, t2));
-            far = Math.Min(far, Math.Max(t1, t2));
-            return near <= far;
+            return new Ray(start, direction).Intersects(new BoundingBox(-HalfExtent, HalfExtent));
         }
     }
 }
