@@ -11,6 +11,8 @@ namespace SceneEditor
     public class LineRenderer
     {
         private List<VertexPositionColor> vertices;
+        // The vertices as the device takes them, made again only after the lines change.
+        private VertexPositionColor[] drawn;
 
         /// <summary>
         /// The effect the lines are drawn with; its World places them.
@@ -28,12 +30,14 @@ namespace SceneEditor
         public void Clear()
         {
             vertices.Clear();
+            drawn = null;
         }
 
         public void Submit(Vector3 start, Vector3 end, Color color)
         {
             vertices.Add(new VertexPositionColor(start, color));
             vertices.Add(new VertexPositionColor(end, color));
+            drawn = null;
         }
 
         public void Render(Matrix view, Matrix projection)
@@ -44,7 +48,8 @@ namespace SceneEditor
             Effect.View = view;
             Effect.Projection = projection;
             Effect.CurrentTechnique.Passes[0].Apply();
-            EngineGlobals.GraphicsDevice.DrawUserPrimitives(PrimitiveType.LineList, vertices.ToArray(), 0, vertices.Count / 2);
+            drawn = drawn ?? vertices.ToArray();
+            EngineGlobals.GraphicsDevice.DrawUserPrimitives(PrimitiveType.LineList, drawn, 0, vertices.Count / 2);
         }
     }
 }

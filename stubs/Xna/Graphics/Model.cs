@@ -62,6 +62,7 @@ namespace Microsoft.Xna.Framework.Graphics
             ParentBone = parentBone;
             BoundingSphere = boundingSphere;
             MeshParts = new ModelMeshPartCollection(parts);
+            Effects = new ModelEffectCollection(parts.Select(p => p.Effect).Where(e => e != null).Distinct().ToList());
             Tag = tag;
         }
 
@@ -71,11 +72,8 @@ namespace Microsoft.Xna.Framework.Graphics
         public ModelMeshPartCollection MeshParts { get; private set; }
         public object Tag { get; set; }
 
-        /// <summary>The distinct effects of the parts.</summary>
-        public ModelEffectCollection Effects
-        {
-            get { return new ModelEffectCollection(MeshParts.Select(p => p.Effect).Where(e => e != null).Distinct().ToList()); }
-        }
+        /// <summary>The distinct effects of the parts, which are set before the mesh is made.</summary>
+        public ModelEffectCollection Effects { get; private set; }
 
         /// <summary>Draws the parts with their effects (draws nothing).</summary>
         public void Draw()
@@ -90,7 +88,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        public Effect Effect { get; set; }
+        public Effect Effect { get; internal set; }
         public VertexBuffer VertexBuffer { get; set; }
         public IndexBuffer IndexBuffer { get; set; }
         public int VertexOffset { get; set; }
