@@ -201,6 +201,11 @@ namespace ComponentFactory.Krypton.Toolkit
             secondary.PerformLayout();
         }
 
+        // Drawn once: the specs share them, and a spec takes its glyph again on every change.
+        static readonly Image CloseGlyph = DrawGlyph(PaletteButtonSpecStyle.Close);
+        static readonly Image UpGlyph = DrawGlyph(PaletteButtonSpecStyle.ArrowUp);
+        static readonly Image DownGlyph = DrawGlyph(PaletteButtonSpecStyle.ArrowDown);
+
         /// <summary>The glyph of a Close or arrow spec; an arrow points the other way while collapsed.</summary>
         Image Glyph(PaletteButtonSpecStyle type)
         {
@@ -208,6 +213,15 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 return null;
             }
+            if (type == PaletteButtonSpecStyle.Close)
+            {
+                return CloseGlyph;
+            }
+            return (type == PaletteButtonSpecStyle.ArrowUp) != collapsed ? UpGlyph : DownGlyph;
+        }
+
+        static Image DrawGlyph(PaletteButtonSpecStyle type)
+        {
             Bitmap glyph = new Bitmap(12, 12);
             using (Graphics g = Graphics.FromImage(glyph))
             using (Pen pen = new Pen(Color.FromArgb(60, 60, 60), 2))
@@ -218,7 +232,7 @@ namespace ComponentFactory.Krypton.Toolkit
                     g.DrawLine(pen, 2, 2, 9, 9);
                     g.DrawLine(pen, 9, 2, 2, 9);
                 }
-                else if ((type == PaletteButtonSpecStyle.ArrowUp) != collapsed)
+                else if (type == PaletteButtonSpecStyle.ArrowUp)
                 {
                     g.FillPolygon(pen.Brush, new[] { new Point(1, 8), new Point(11, 8), new Point(6, 3) });
                 }
