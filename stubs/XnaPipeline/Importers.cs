@@ -1,15 +1,13 @@
 // Stand-in for XNA 4.0's standard importers (Microsoft.Xna.Framework.Content.Pipeline): text DirectX .x
 // files (frames, meshes, faces, material lists, texture file names, texture coordinates, vertex colours)
-// and images (through System.Drawing).
+// and images (decoded as Texture2D.FromStream decodes them).
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
+using Microsoft.Xna.Framework.Graphics;
 
 namespace Microsoft.Xna.Framework.Content.Pipeline
 {
@@ -273,22 +271,20 @@ namespace Microsoft.Xna.Framework.Content.Pipeline
     {
         public override TextureContent Import(string filename, ContentImporterContext context)
         {
-            using (Bitmap bitmap = new Bitmap(filename))
+            using (FileStream stream = File.OpenRead(filename))
             {
-                int width = bitmap.Width, height = bitmap.Height;
-                byte[] pixels = new byte[width * height * 4];
-                BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-                for (int y = 0; y < height; y++)
-                    Marshal.Copy(data.Scan0 + y * data.Stride, pixels, y * width * 4, width * 4);
-                bitmap.UnlockBits(data);
-                // The bitmap's bytes are B, G, R, A; the texture's are R, G, B, A.
-                for (int i = 0; i < pixels.Length; i += 4)
+                Texture2D texture = Texture2D.FromStream(null, stream);
+                Color[] colors = new Color[texture.Width * texture.Height];
+                texture.GetData(colors);
+                byte[] pixels = new byte[colors.Length * 4];
+                for (int i = 0; i < colors.Length; i++)
                 {
-                    byte b = pixels[i];
-                    pixels[i] = pixels[i + 2];
-                    pixels[i + 2] = b;
+                    pixels[4 * i] = colors[i].R;
+                    pixels[4 * i + 1] = colors[i].G;
+                    pixels[4 * i + 2] = colors[i].B;
+                    pixels[4 * i + 3] = colors[i].A;
                 }
-                return new TextureContent { Width = width, Height = height, Pixels = pixels, Identity = new ContentIdentity(Path.GetFullPath(filename)) };
+                return new TextureContent { Width = texture.Width, Height = texture.Height, Pixels = pixels, Identity = new ContentIdentity(Path.GetFullPath(filename)) };
             }
         }
     }
