@@ -29,32 +29,9 @@ namespace Microsoft.Xna.Framework
             A = Channel(a);
         }
 
-        /// <summary>Channels 0..1, clamped.</summary>
-        public Color(float r, float g, float b)
-            : this(r, g, b, 1f)
-        {
-        }
-
-        /// <summary>Channels 0..1, clamped.</summary>
-        public Color(float r, float g, float b, float a)
-            : this(Scale(r), Scale(g), Scale(b), Scale(a))
-        {
-        }
-
-        /// <summary>R, G, B from X, Y, Z in 0..1; opaque.</summary>
-        public Color(Vector3 vector)
-            : this(vector.X, vector.Y, vector.Z)
-        {
-        }
-
         private static byte Channel(int value)
         {
             return (byte)(value < 0 ? 0 : (value > 255 ? 255 : value));
-        }
-
-        private static int Scale(float value)
-        {
-            return (int)Math.Round(MathHelper.Clamp(value, 0f, 1f) * 255f);
         }
 
         public byte R
@@ -95,12 +72,6 @@ namespace Microsoft.Xna.Framework
         public static Color Blue { get { return new Color(0, 0, 255); } }
         public static Color Gold { get { return new Color(255, 215, 0); } }
         public static Color CornflowerBlue { get { return new Color(100, 149, 237); } }
-
-        /// <summary>Every channel, alpha included, scaled.</summary>
-        public static Color operator *(Color value, float scale)
-        {
-            return new Color(Channel((int)(value.R * scale)), Channel((int)(value.G * scale)), Channel((int)(value.B * scale)), Channel((int)(value.A * scale)));
-        }
 
         public static bool operator ==(Color a, Color b) { return a.packedValue == b.packedValue; }
         public static bool operator !=(Color a, Color b) { return a.packedValue != b.packedValue; }

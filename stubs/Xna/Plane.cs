@@ -23,18 +23,6 @@ namespace Microsoft.Xna.Framework
             D = d;
         }
 
-        /// <summary>The plane through three points, its normal along Cross(point2 - point1, point3 - point1).</summary>
-        public Plane(Vector3 point1, Vector3 point2, Vector3 point3)
-        {
-            Normal = Vector3.Normalize(Vector3.Cross(point2 - point1, point3 - point1));
-            D = -Vector3.Dot(Normal, point1);
-        }
-
-        public void Normalize()
-        {
-            this = Normalize(this);
-        }
-
         public static Plane Normalize(Plane value)
         {
             float inv = 1f / value.Normal.Length();

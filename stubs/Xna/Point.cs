@@ -17,8 +17,6 @@ namespace Microsoft.Xna.Framework
             Y = y;
         }
 
-        public static Point Zero { get { return new Point(); } }
-
         public static bool operator ==(Point a, Point b) { return a.X == b.X && a.Y == b.Y; }
         public static bool operator !=(Point a, Point b) { return !(a == b); }
 

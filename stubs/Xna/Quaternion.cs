@@ -34,37 +34,9 @@ namespace Microsoft.Xna.Framework
 
         public static Quaternion Identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-        public float Length()
-        {
-            return (float)Math.Sqrt(LengthSquared());
-        }
-
         public float LengthSquared()
         {
             return X * X + Y * Y + Z * Z + W * W;
-        }
-
-        public void Normalize()
-        {
-            this = Normalize(this);
-        }
-
-        public static Quaternion Normalize(Quaternion quaternion)
-        {
-            float inv = 1f / quaternion.Length();
-            return new Quaternion(quaternion.X * inv, quaternion.Y * inv, quaternion.Z * inv, quaternion.W * inv);
-        }
-
-        public void Conjugate()
-        {
-            X = -X;
-            Y = -Y;
-            Z = -Z;
-        }
-
-        public static Quaternion Conjugate(Quaternion value)
-        {
-            return new Quaternion(-value.X, -value.Y, -value.Z, value.W);
         }
 
         /// <summary>The conjugate divided by the squared length.</summary>

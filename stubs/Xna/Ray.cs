@@ -58,18 +58,6 @@ namespace Microsoft.Xna.Framework
             return (b - (float)Math.Sqrt(discriminant)) / a;
         }
 
-        /// <summary>The distance to the plane, null when the ray is parallel to it or points away.</summary>
-        public float? Intersects(Plane plane)
-        {
-            float denominator = Vector3.Dot(plane.Normal, Direction);
-            if (Math.Abs(denominator) < 1e-6f)
-                return null;
-            float t = -plane.DotCoordinate(Position) / denominator;
-            if (t < 0f)
-                return null;
-            return t;
-        }
-
         public static bool operator ==(Ray a, Ray b) { return a.Position == b.Position && a.Direction == b.Direction; }
         public static bool operator !=(Ray a, Ray b) { return !(a == b); }
 

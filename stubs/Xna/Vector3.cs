@@ -121,14 +121,6 @@ namespace Microsoft.Xna.Framework
             return value + t * rotation.W + Cross(u, t);
         }
 
-        /// <summary>v·M without the translation row.</summary>
-        public static Vector3 TransformNormal(Vector3 normal, Matrix matrix)
-        {
-            return new Vector3(normal.X * matrix.M11 + normal.Y * matrix.M21 + normal.Z * matrix.M31,
-                               normal.X * matrix.M12 + normal.Y * matrix.M22 + normal.Z * matrix.M32,
-                               normal.X * matrix.M13 + normal.Y * matrix.M23 + normal.Z * matrix.M33);
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.X, -a.Y, -a.Z); }

@@ -1,24 +1,21 @@
 // Stand-in for XNA 4.0 (Microsoft.Xna.Framework.Graphics): effects. No shader runs: a technique has one
-// pass whose Apply does nothing, and parameters and effect properties are plain storage.
+// pass whose Apply does nothing, and effect properties are plain storage.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace Microsoft.Xna.Framework.Graphics
 {
-    /// <summary>An effect with one technique of one pass and named parameters.</summary>
+    /// <summary>An effect with one technique of one pass.</summary>
     public class Effect : IDisposable
     {
         protected Effect(GraphicsDevice graphicsDevice)
         {
             GraphicsDevice = graphicsDevice;
             CurrentTechnique = new EffectTechnique();
-            Parameters = new EffectParameterCollection();
         }
 
         public GraphicsDevice GraphicsDevice { get; private set; }
         public EffectTechnique CurrentTechnique { get; set; }
-        public EffectParameterCollection Parameters { get; private set; }
 
         public void Dispose()
         {
@@ -46,46 +43,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public void Apply()
         {
         }
-    }
-
-    /// <summary>Parameters by name; a parameter is created the first time its name is asked for.</summary>
-    public sealed class EffectParameterCollection
-    {
-        private readonly Dictionary<string, EffectParameter> parameters = new Dictionary<string, EffectParameter>();
-
-        internal EffectParameterCollection()
-        {
-        }
-
-        public EffectParameter this[string name]
-        {
-            get
-            {
-                EffectParameter parameter;
-                if (!parameters.TryGetValue(name, out parameter))
-                    parameters.Add(name, parameter = new EffectParameter(name));
-                return parameter;
-            }
-        }
-    }
-
-    /// <summary>A named value set on an effect.</summary>
-    public sealed class EffectParameter
-    {
-        private object value;
-
-        internal EffectParameter(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public void SetValue(bool value) { this.value = value; }
-        public void SetValue(float value) { this.value = value; }
-        public void SetValue(Vector3 value) { this.value = value; }
-        public void SetValue(Matrix value) { this.value = value; }
-        public void SetValue(Texture value) { this.value = value; }
     }
 
     /// <summary>An effect with world, view and projection matrices.</summary>
