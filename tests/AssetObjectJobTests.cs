@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -41,6 +42,14 @@ namespace SceneEditor.Tests
 
             undo.Pop().Undo();
             Assert.False(scene.Contains("tree_2"));
+        }
+
+        [Fact]
+        public void AssetTreeKeepsEachTopFolderAtTheRoot()
+        {
+            TreeView assets = new TreeView();
+            typeof(Editor).Call("PopulateTreeView", assets, new List<string> { @"Models\box", @"Props\rock" }, '\\');
+            Assert.Equal(new[] { @"Models\", @"Props\" }, assets.Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
     }
 }

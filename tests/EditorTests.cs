@@ -183,6 +183,14 @@ namespace SceneEditor.Tests
         }
 
         [Fact]
+        public void GizmoWithoutAGroupDrawsNothing()
+        {
+            Gizmo bare = TestSupport.Bare<Gizmo>();
+            bare.Transforms = null;
+            bare.Draw();
+        }
+
+        [Fact]
         public void SelectionOutlivesItsObjects()
         {
             // Undoing an add takes the objects out of the scene, then the editor drops them from the selection one by one.
@@ -206,6 +214,53 @@ namespace SceneEditor.Tests
             Assert.True(hits(-100, -100, 100, -100, 0, 100));   // covers the view, every vertex outside
             Assert.False(hits(12, 9, 9, 12, 20, 20));           // past the corner, no vertex outside all on one side
             Assert.False(hits(30, 0, 40, 0, 30, 10));            // wholly right of the view
+        }
+    }
+
+    /// <summary>The object tree's keys, clicks and drops. Alone: it holds Control down for the whole program.</summary>
+    [Collection("Alone")]
+    public class ObjectTreeTests
+    {
+        /// <summary>Mono under X11 reads Control.ModifierKeys from its keyboard's key state table.</summary>
+        private static void HoldControl(bool held)
+        {
+            Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object keyboard = x11.GetField("Keyboard", TestSupport.Private).GetValue(null);
+            keyboard.Get<byte[]>("key_state_table")[(int)Keys.ControlKey] = (byte)(held ? 0x80 : 0);
+        }
+
+        [Fact]
+        public void EndCtrlClickAndDropFollowTheTree()
+        {
+            MultiSelectTreeview tree = new MultiSelectTreeview();
+            TreeNode objects = tree.Nodes.Add("Objects", "Objects", 0);
+            TreeNode a = objects.Nodes.Add("a", "a", 1);
+            TreeNode rocks = tree.Nodes.Add("Rocks", "Rocks", 0);
+            tree.Sort();
+
+            // End goes to the last node of the tree.
+            tree.Call("OnKeyDown", new KeyEventArgs(Keys.End));
+            Assert.Same(rocks, tree.SelectedNode);
+
+            // Ctrl-click with nothing selected selects the node.
+            tree.ClearSelectedNodes();
+            HoldControl(true);
+            try
+            {
+                tree.Call("SelectNode", a);
+            }
+            finally
+            {
+                HoldControl(false);
+            }
+            Assert.Equal(new[] { a }, tree.SelectedNodes);
+
+            // A drag dropped before it is over a slot moves nothing, whatever slot an earlier drag left.
+            tree.Set("NodeMap", "1|0");
+            DragEventArgs drag = new DragEventArgs(new DataObject(a), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+            tree.Call("OnDragEnter", drag);
+            tree.Call("OnDragDrop", drag);
+            Assert.Same(objects, a.Parent);
         }
     }
 }

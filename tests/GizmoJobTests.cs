@@ -27,10 +27,7 @@ namespace SceneEditor.Tests
             // again); the user then edits the row the grid has selected.
             PropertyGrid grid = form.propertyGrid;
             grid.SelectedObject = box;
-            GridItem root = grid.SelectedGridItem;
-            while (root.Parent != null)
-                root = root.Parent;
-            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label == "Position");
+            SelectPosition();
             grid.Refresh();
 
             GridItem row = grid.SelectedGridItem;
@@ -43,6 +40,30 @@ namespace SceneEditor.Tests
             Assert.Equal(old, row.PropertyDescriptor.GetValue(box));
             form.btnRedo.PerformClick();
             Assert.Equal(value, row.PropertyDescriptor.GetValue(box));
+        }
+
+        /// <summary>The user picks the Position row of the grid.</summary>
+        private GridItem SelectPosition()
+        {
+            GridItem root = form.propertyGrid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            return form.propertyGrid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label == "Position");
+        }
+
+        [Fact]
+        public void GridEditOfSeveralObjectsUndoesEachOwnValue()
+        {
+            BaseObject rock = new BaseObject("rock", null) { Position = new Vector3(4, 5, 6), GroupPath = "Objects" };
+            scene.Add("rock", rock);
+            gizmo.Transforms.Add("rock");
+            form.propertyGrid.SelectedObjects = new object[] { box, rock };
+            GridItem row = SelectPosition();
+
+            box.Position = rock.Position = new Vector3(9);
+            form.propertyGrid.Call("OnPropertyValueChanged", new PropertyValueChangedEventArgs(row, null));
+            form.btnUndo.PerformClick();
+            Assert.Equal(new[] { new Vector3(1, 2, 3), new Vector3(4, 5, 6) }, new[] { box.Position, rock.Position });
         }
 
         [Fact]

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Build.Evaluation;
 using Microsoft.Xna.Framework;
@@ -20,8 +24,9 @@ namespace SceneEditor.Tests
     }
 
     /// <summary>
-    /// Issue 9, jobs 1, 2, 3 and 7 (splash, opening a project, scene files, cameras) through the first
-    /// commit's own code, on a copy of stubs/SampleGame. Modal dialogs are answered by a timer.
+    /// Issue 9, jobs 1, 2, 3, 4 and 7 (splash, opening a project, scene files, importing and removing
+    /// assets, cameras) through the first commit's own code, on a copy of stubs/SampleGame. Modal
+    /// dialogs are answered by a timer.
     /// </summary>
     [Collection("Alone")]
     public class ProjectJobTests : IDisposable
@@ -64,6 +69,10 @@ namespace SceneEditor.Tests
         [Fact]
         public void SplashListsTheSampleWithItsScenesAndAddsAndRemovesSceneItems()
         {
+            // Add Scene with no project listed asks for one.
+            using (EditorSplash empty = new EditorSplash())
+                Answering(f => f.DialogResult = DialogResult.OK, () => empty.Call("btnAddScene_Click", null, EventArgs.Empty));
+
             File.WriteAllText(Path.Combine(scenes, "Level1.scn"), "<Scene><Objects /></Scene>");
             using (EditorSplash splash = new EditorSplash())
             {
@@ -110,12 +119,27 @@ namespace SceneEditor.Tests
             using (UI.Editor form = new UI.Editor())
             {
                 Editor editor = TestSupport.BareEditor("editor", form, "scene", scene, "gizmo", gizmo, "scenePath", level1,
-                    "undoActions", new StackList(50), "redoActions", new StackList(50));
-                Answering(f => { ((TextEntryForm)f).tbText.Text = "Next"; f.DialogResult = DialogResult.OK; },
+                    "undoActions", new StackList(50), "redoActions", new StackList(50), "changesMade", true);
+                Action<Form> nameNext = f => { ((TextEntryForm)f).tbText.Text = "Next"; f.DialogResult = DialogResult.OK; };
+
+                // Cancel in the save prompt keeps the scene.
+                Answering(f => { if (f is TextEntryForm) nameNext(f); else f.DialogResult = DialogResult.Cancel; },
                     () => editor.Call("tsNewScene_Click", null, EventArgs.Empty));
+                Assert.True(scene.Contains("box"));
+                Assert.False(File.Exists(Path.Combine(scenes, "Next.scn")));
+
+                editor.Set("changesMade", false);
+                Answering(nameNext, () => editor.Call("tsNewScene_Click", null, EventArgs.Empty));
                 Assert.False(form.pnlTerrain.Enabled);
                 scene.Add("rock", new BaseObject("rock", null) { GroupPath = "Objects" });
                 editor.Call("tsSaveScene_Click", null, EventArgs.Empty);
+
+                // A cancelled Save As leaves the scene unsaved.
+                form.Text = "Next*";
+                editor.Set("changesMade", true);
+                Answering(f => f.DialogResult = DialogResult.Cancel, () => editor.Call("tsSaveSceneAs_Click", null, EventArgs.Empty));
+                Assert.True(editor.Get<bool>("changesMade"));
+                Assert.Equal("Next*", form.Text);
             }
 
             Assert.Equal(before, File.ReadAllText(level1));
@@ -147,6 +171,64 @@ namespace SceneEditor.Tests
             maya.Update(0.016f);
             Assert.True(Vector3.Distance(firstPerson.Position, maya.Position) < 1e-3f, maya.Position.ToString());
             Assert.True(Vector3.Distance(firstPerson.Forward, maya.Forward) < 1e-4f, maya.Forward.ToString());
+
+            // The editor's starting camera stays where it is put.
+            MayaStyleCamera start = new MayaStyleCamera(new Vector3(256, 60, 256), 10);
+            start.Update(0.016f);
+            Assert.True(Vector3.Distance(new Vector3(256, 60, 256), start.Position) < 1e-3f, start.Position.ToString());
+        }
+
+        [Fact]
+        public void FailedImportDeletesItsCopyAndGivesTheAssetTreeBack()
+        {
+            EditorGlobals.Initialize(content);
+            string model = Path.Combine(TestSupport.Repository(), "tests", "Data", "Pipeline", "Models", "effect.x");
+            using (UI.Editor form = new UI.Editor())
+            using (LoadingForm loading = new LoadingForm())
+            {
+                IntPtr handle = form.Handle;
+                form.tvAssets.Enabled = false;
+                Editor editor = TestSupport.BareEditor("editor", form, "loadingForm", loading, "baseImportPath", "Models", "contentBuilder", new ContentBuilder());
+
+                // The work runs on a worker thread and its end on this one, which owns the controls, as the editor's BackgroundWorker runs them.
+                DoWorkEventArgs work = new DoWorkEventArgs(new[] { new List<string> { "effect" }, new List<string> { model } });
+                Task worker = Task.Run(() => editor.Call("backgroundWorker_DoWork", null, work));
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    Stopwatch time = Stopwatch.StartNew();
+                    Answering(f => f.DialogResult = DialogResult.OK, () =>
+                    {
+                        while (!worker.IsCompleted && time.Elapsed < TimeSpan.FromMinutes(1))
+                            Application.DoEvents();
+                    });
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
+                worker.Wait();
+                editor.Call("backgroundWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(work.Result, null, false));
+
+                Assert.False(File.Exists(Path.Combine(EditorGlobals.ContentPath, "Models", "effect.x")));
+                Assert.True(form.tvAssets.Enabled);
+            }
+        }
+
+        [Fact]
+        public void RemovingAFolderKeepsAnAssetWhoseSourceFileIsMissing()
+        {
+            EditorGlobals.Initialize(content);
+            MultiSelectTreeview assets = new MultiSelectTreeview();
+            TreeNode folder = assets.Nodes.Add("Models" + Path.DirectorySeparatorChar, "Models");
+            TreeNode lost = folder.Nodes.Add(Path.Combine("Models", "lost"), "lost");
+            lost.Tag = lost.Name;
+
+            Task remove = Task.Run(() => TestSupport.BareEditor().Call("RemoveAsset", folder));
+            Assert.True(remove.Wait(TimeSpan.FromSeconds(30)), "RemoveAsset did not return");
+            Assert.Same(folder, lost.Parent);
+            Assert.Same(assets, folder.TreeView);
+            Assert.True(Directory.Exists(Path.Combine(EditorGlobals.ContentPath, "Models")));
         }
     }
 }

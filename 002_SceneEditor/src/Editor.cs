@@ -379,8 +379,7 @@ namespace SceneEditor
                     SaveColorMap(null, null);
                 }
             }
-            // A Cancel answer on any of the three prompts means the caller should stop. Other
-            // callers ignore the return value.
+            // A Cancel answer on any of the three prompts means the caller should stop.
             if (result != DialogResult.Cancel && heightresult != DialogResult.Cancel && colorMapResult != DialogResult.Cancel)
             {
                 return false;
@@ -1435,6 +1434,7 @@ namespace SceneEditor
             foreach (string path in paths)
             {
                 subPathAgg = string.Empty;
+                lastNode = null;
 
                 foreach (string subPath in path.Split(pathSeparator))
                 {
@@ -1618,9 +1618,14 @@ namespace SceneEditor
             {
                 gridItem = GetRootGridItem(gridItem);
 
+                // Each object's own value (the grid shows one only where they all share it); an
+                // object already gone from the scene gets none.
                 oldValues = new object[gizmo.Transforms.Count];
                 for (int i = 0; i < oldValues.Length; i++)
-                    oldValues[i] = gridItem.Value;
+                {
+                    BaseObject baseObject = scene.GetBaseObject(gizmo.Transforms.Objects[i]);
+                    oldValues[i] = baseObject?.GetType().GetProperty(gridItem.PropertyDescriptor.Name).GetValue(baseObject, null);
+                }
             }
             else
                 oldValues = null;
@@ -1848,7 +1853,7 @@ namespace SceneEditor
                         {
                             selectingObjects = false;
                             // A drag under 2 pixels in both directions counts as a click.
-                            if (selectionBox.Width < 2 && selectionBox.Height<2)
+                            if (Math.Abs(selectionBox.Width) < 2 && Math.Abs(selectionBox.Height) < 2)
                             {
                                 HandleSingleClick();
                                 selectionBox = new Rectangle(-1, -1, 0, 0);
@@ -2493,7 +2498,8 @@ namespace SceneEditor
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            PopulateTreeView(editor.tvAssets, e.Result as List<string>, Path.DirectorySeparatorChar);
+            if (e.Result != null)
+                PopulateTreeView(editor.tvAssets, e.Result as List<string>, Path.DirectorySeparatorChar);
 
             loadingForm.Close();
             loadingForm.Dispose();
@@ -2567,11 +2573,15 @@ namespace SceneEditor
                         File.Delete(finalName);
                     }
                 }
-                MessageBox.Show(error, "Error");
-                editor.Cursor = Cursors.Arrow;
-                editor.tvAssets.Enabled = true;
-                editor.btnAddAsset.Enabled = ButtonEnabled.Container;
-                editor.btnRemoveAsset.Enabled = ButtonEnabled.Container;
+                // The controls belong to the editor's thread, not this worker's.
+                editor.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(error, "Error");
+                    editor.Cursor = Cursors.Arrow;
+                    editor.tvAssets.Enabled = true;
+                    editor.btnAddAsset.Enabled = ButtonEnabled.Container;
+                    editor.btnRemoveAsset.Enabled = ButtonEnabled.Container;
+                });
             }
             else
             {
@@ -2612,19 +2622,25 @@ namespace SceneEditor
         {
             if (selectedItem.Tag == null)
             {
-                // Each recursive call removes its node, so index 0 advances until the folder is
-                // empty.
-                while (selectedItem.Nodes.Count > 0)
+                // Each recursive call removes its node, except for an asset whose source file is
+                // missing; kept counts those, and the folder stays when any is left.
+                int kept = 0;
+                while (selectedItem.Nodes.Count > kept)
                 {
-                    if (selectedItem.Nodes[0] != null)
+                    if (selectedItem.Nodes[kept] != null)
                     {
-                        RemoveAsset(selectedItem.Nodes[0]);
+                        TreeNode node = selectedItem.Nodes[kept];
+                        RemoveAsset(node);
+                        if (node.Parent == selectedItem)
+                            kept++;
                     }
                     else
                     {
-                        selectedItem.Nodes.RemoveAt(0);
+                        selectedItem.Nodes.RemoveAt(kept);
                     }
                 }
+                if (kept > 0)
+                    return;
 
                 string path = Path.Combine(EditorGlobals.ContentPath, selectedItem.FullPath);
                 if(Directory.GetFiles(path).Length<=0)
@@ -3031,9 +3047,11 @@ namespace SceneEditor
                 }
             }
 
-            // PromptSaveChanges returns false on Cancel here too, but the result is not used, so
-            // the new scene is still created.
-            PromptSaveChanges();
+            // PromptSaveChanges returns true on Cancel, which keeps the current scene.
+            if (PromptSaveChanges())
+            {
+                return;
+            }
 
             string directory = EditorGlobals.ContentPath;
 
@@ -3083,7 +3101,10 @@ namespace SceneEditor
 
             if (openForm.ShowDialog() == DialogResult.OK)
             {
-                PromptSaveChanges();
+                if (PromptSaveChanges())
+                {
+                    return;
+                }
 
                 // The history is cleared before loading so undo cannot reach objects from the
                 // previous scene.
@@ -3170,6 +3191,10 @@ namespace SceneEditor
                 scene.Save(sfd.FileName);
                 scenePath = sfd.FileName;
             }
+            else
+            {
+                return;
+            }
 
             if (terrainChangesMade)
             {
@@ -3206,7 +3231,10 @@ namespace SceneEditor
                 return;
             }
 
-            PromptSaveChanges();
+            if (PromptSaveChanges())
+            {
+                return;
+            }
 
             undoActions.Clear();
             redoActions.Clear();

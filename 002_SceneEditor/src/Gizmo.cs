@@ -169,7 +169,7 @@ namespace SceneEditor
                     case GizmoMode.Translate:
                         return new BoundingSphere(Vector3.Transform(translationLineVertices[7].Position + (Vector3.UnitY / 2.0f), World), Math.Max(scale / 2.0f, 0.001f));
                     case GizmoMode.Rotate:
-                        return new BoundingSphere(Vector3.Transform(translationLineVertices[7].Position, World), Math.Max(scale, 0.001f));
+                        return new BoundingSphere(Vector3.Transform(translationLineVertices[7].Position, World), Math.Max(scale / 2.0f, 0.001f));
                     case GizmoMode.Scale:
                         return new BoundingSphere(Vector3.Transform(translationLineVertices[7].Position + (Vector3.UnitY / 2.0f), World), Math.Max(scale / 4.0f * 3.0f, 0.001f));
                 }
@@ -259,6 +259,8 @@ namespace SceneEditor
             lineEffect.AmbientLightColor = Vector3.One;
             lineEffect.EmissiveColor = Vector3.One;
 
+            CreateLines();
+
             //quad effect            
             quadEffect = new BasicEffect(EngineGlobals.GraphicsDevice);
             quadEffect.EnableDefaultLighting();
@@ -266,8 +268,6 @@ namespace SceneEditor
 
             quadEffect.DiffuseColor = highlightColor.ToVector3();
             quadEffect.Alpha = .5f;
-            
-            CreateLines();
 
             // Bone transforms are taken from the translate model only.
             bones = new Matrix[models[0].Bones.Count];
@@ -579,8 +579,9 @@ namespace SceneEditor
 
         public virtual void Draw()
         {
-            if(transforms!=null)
-                transforms.Update();
+            if(transforms==null)
+                return;
+            transforms.Update();
 
             // When the group does not rotate each object around itself, the rotate gizmo is drawn
             // at the shared rotation origin instead of the group position.

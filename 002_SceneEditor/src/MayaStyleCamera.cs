@@ -117,10 +117,10 @@ namespace SceneEditor
             this.position = position;
             this.speed = speed;
 
-            // Same angle order as Update (X first, then Y), so the first Update places the camera
-            // consistently with this pivot.
+            // Same angle order as Update (X first, then Y), and the pivot lies opposite Update's
+            // orbit offset (the rotated up vector), so the first Update keeps this position.
             rotation = Matrix.CreateRotationX(verticalAngle) * Matrix.CreateRotationY(horizontalAngle);
-            Vector3 rotatedVector = Vector3.Transform(Vector3.Forward, rotation);
+            Vector3 rotatedVector = Vector3.Transform(Vector3.Down, rotation);
             pivotPosition = position + (rotatedVector * zoom);
 
             float aspectRatio = SceneEngine.EngineGlobals.GraphicsDevice.Viewport.AspectRatio;

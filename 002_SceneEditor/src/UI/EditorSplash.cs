@@ -66,6 +66,7 @@ namespace SceneEditor.UI
 
             if (File.Exists(thumbnailPath))
             {
+                pbThumbnail.Image?.Dispose();
                 pbThumbnail.Image = Image.FromFile(thumbnailPath);
             }
             
@@ -232,6 +233,11 @@ namespace SceneEditor.UI
 
         private void btnAddScene_Click(object sender, EventArgs e)
         {
+            if (lbProjects.SelectedIndex < 0)
+            {
+                MessageBox.Show("Please select a project from the list of projects", "Selection Error", MessageBoxButtons.OK, MessageBoxIcon.None);
+                return;
+            }
             TextEntryForm form = new TextEntryForm();
             form.Text = "Choose a name for your scene";
             form.lblText.Text = "Name";
@@ -308,6 +314,7 @@ namespace SceneEditor.UI
                     return;
             }
             File.Delete(scenePath);
+            sceneNames.Remove(Path.GetFileNameWithoutExtension(scenePath));
             RemoveSceneFromContentProject(scenePath, paths[1]);
             lbScenes.Items.RemoveAt(lbScenes.SelectedIndex);
             if (lbScenes.Items.Count > 0)
@@ -351,8 +358,8 @@ namespace SceneEditor.UI
         public void RemoveSceneFromContentProject(string filePath, string contentPath)
         {
             Project contentProject = EditorGlobals.GetProject(contentPath);
-            string sceneDir = Path.GetFileName(Path.GetDirectoryName(filePath));
-            string normalizePath = Path.Combine(sceneDir, Path.GetFileName(filePath));
+            // The item's path is relative to the content project's folder, wherever the scene lies.
+            string normalizePath = filePath.Substring(Path.GetDirectoryName(contentPath).Length + 1);
             foreach (ProjectItem item in contentProject.GetItems("Compile"))
             {
                 if (item.EvaluatedInclude == normalizePath)

@@ -22,8 +22,8 @@ namespace SceneEditor.UI
         private const Int32 MAPSIZE = 128;
         private StringBuilder NewNodeMap = new StringBuilder(MAPSIZE);
         /// <summary>
-        /// Holds the drop slot from the last OnDragOver, e.g. "1|3". It is empty while the cursor
-        /// is over the dragged node's own subtree.
+        /// Holds the drop slot from the last OnDragOver, e.g. "1|3". It is empty when a drag enters
+        /// and while the cursor is over the dragged node's own subtree.
         /// </summary>
         private string NodeMap;
         private List<TreeNode> selectedNodes = null;
@@ -326,9 +326,9 @@ namespace SceneEditor.UI
                     {
                         if (this.Nodes.Count > 0)
                         {
-                            // Starts at the last child of the first root and descends through
-                            // expanded last children. The first root needs at least one child.
-                            TreeNode node = Nodes[0].LastNode;
+                            // Starts at the last root and descends through expanded last
+                            // children.
+                            TreeNode node = Nodes[this.Nodes.Count - 1];
                             while (node.IsExpanded && node.LastNode != null)
                             {
                                 node = node.LastNode;
@@ -392,7 +392,8 @@ namespace SceneEditor.UI
         /// Drops use the NodeMap left by the last OnDragOver. Every segment but the last is a child
         /// index walked down from the root, and the last is the insertion index in the collection
         /// reached. For "1|3" the selection goes into Nodes[1].Nodes at index 3. An empty map drops
-        /// nothing; OnDragOver sets it empty while the cursor is inside the dragged subtree.
+        /// nothing; OnDragEnter sets it empty, and OnDragOver while the cursor is inside the
+        /// dragged subtree.
         /// </summary>
         protected override void OnDragDrop(DragEventArgs e)
         {
@@ -403,7 +404,7 @@ namespace SceneEditor.UI
                     String[] strPathNodes = NodeMap.Split(new Char[] { '|' });
 
                     TreeNodeCollection MovingNodeCollection = Nodes;
-                    TreeNode MovingNode = Nodes[0];
+                    TreeNode MovingNode = null;
                     //get the target node
                     int i = 0;
                     for (; i < strPathNodes.Length - 1; i++)
@@ -450,7 +451,8 @@ namespace SceneEditor.UI
                             NodeMovedEvent(this, new TreeNodeMovedEventArgs(movedNodes));
 
                             //Expand the node
-                            MovingNode.Expand();
+                            if (MovingNode != null)
+                                MovingNode.Expand();
 
                         // selectedNodes now refers to removed nodes, so the selection is emptied.
                         ClearSelectedNodes();
@@ -620,6 +622,8 @@ namespace SceneEditor.UI
 
         protected override void OnDragEnter(DragEventArgs e)
         {
+            // A drag starts with no slot, so a drop before OnDragOver sets one moves nothing.
+            NodeMap = "";
             //Set drop effect to move node
             e.Effect = DragDropEffects.Move;
         }
@@ -644,9 +648,9 @@ namespace SceneEditor.UI
 
         /// <summary>
         /// Ctrl or Shift must be the only modifier held; any other combination gives a single
-        /// selection. Both need an anchor in selectedNode. If the anchor has children, the click
-        /// gives a single selection. If the anchor is childless, a node with a different parent or
-        /// ImageIndex leaves the selection as it is.
+        /// selection. Both need an anchor in selectedNode; without one, or if the anchor has
+        /// children, the click gives a single selection. If the anchor is childless, a node with a
+        /// different parent or ImageIndex leaves the selection as it is.
         /// </summary>
         private void SelectNode(TreeNode node)
         {
@@ -656,7 +660,7 @@ namespace SceneEditor.UI
                 BeginUpdate();
 
                 // Clear selected nodes?
-                if (Control.ModifierKeys == Keys.Control && selectedNode.Nodes.Count == 0)
+                if (Control.ModifierKeys == Keys.Control && selectedNode != null && selectedNode.Nodes.Count == 0)
                 {
                     if (selectedNode.Parent == node.Parent && selectedNode.ImageIndex == node.ImageIndex)
                     {
@@ -664,7 +668,7 @@ namespace SceneEditor.UI
                         ToggleNode(node, !isNodeSelected);
                     }
                 }
-                else if (Control.ModifierKeys == Keys.Shift && selectedNode.Nodes.Count == 0)
+                else if (Control.ModifierKeys == Keys.Shift && selectedNode != null && selectedNode.Nodes.Count == 0)
                 {
                     // Select the range of nodes
                     TreeNode start = selectedNode;
@@ -804,7 +808,9 @@ namespace SceneEditor.UI
 
             g.FillPolygon(Brushes.Black, LeftTriangle);
             g.FillPolygon(Brushes.Black, RightTriangle);
-            g.DrawLine(new Pen(Color.Black, 2), new Point(LeftPos, NodeOver.Bounds.Top), new Point(Rightpos, NodeOver.Bounds.Top));
+            using (Pen pen = new Pen(Color.Black, 2))
+                g.DrawLine(pen, new Point(LeftPos, NodeOver.Bounds.Top), new Point(Rightpos, NodeOver.Bounds.Top));
+            g.Dispose();
         }
 
         private void DrawLeafBottomPlaceholders(TreeNode NodeOver, TreeNode ParentDragDrop)
@@ -826,7 +832,9 @@ namespace SceneEditor.UI
             Point[] RightTriangle = new Point[5] { new Point(Rightpos, NodeOver.Bounds.Bottom - 4), new Point(Rightpos, NodeOver.Bounds.Bottom + 4), new Point(Rightpos - 4, NodeOver.Bounds.Bottom), new Point(Rightpos - 4, NodeOver.Bounds.Bottom - 1), new Point(Rightpos, NodeOver.Bounds.Bottom - 5) };
             g.FillPolygon(Brushes.Black, LeftTriangle);
             g.FillPolygon(Brushes.Black, RightTriangle);
-            g.DrawLine(new Pen(Color.Black, 2), new Point(LeftPos, NodeOver.Bounds.Bottom), new Point(Rightpos, NodeOver.Bounds.Bottom));
+            using (Pen pen = new Pen(Color.Black, 2))
+                g.DrawLine(pen, new Point(LeftPos, NodeOver.Bounds.Bottom), new Point(Rightpos, NodeOver.Bounds.Bottom));
+            g.Dispose();
         }
 
         private void DrawFolderTopPlaceholders(TreeNode NodeOver)
@@ -843,7 +851,9 @@ namespace SceneEditor.UI
 
             g.FillPolygon(Brushes.Black, LeftTriangle);
             g.FillPolygon(Brushes.Black, RightTriangle);
-            g.DrawLine(new Pen(Color.Black, 2), new Point(LeftPos, NodeOver.Bounds.Top), new Point(Rightpos, NodeOver.Bounds.Top));
+            using (Pen pen = new Pen(Color.Black, 2))
+                g.DrawLine(pen, new Point(LeftPos, NodeOver.Bounds.Top), new Point(Rightpos, NodeOver.Bounds.Top));
+            g.Dispose();
         }
 
         private void DrawAddToFolderPlaceholder(TreeNode NodeOver)
@@ -861,6 +871,7 @@ namespace SceneEditor.UI
                                                     new Point(Rightpos, NodeOver.Bounds.Y + NodeOver.Bounds.Height/2 - 5) };
             this.Refresh();
             g.FillPolygon(Brushes.Black, RightTriangle);
+            g.Dispose();
         }
 
         /// <summary>
